@@ -89,12 +89,13 @@ public class DefaultDialog : MonoBehaviour
         }
     }
 
-    public void SetButtonYes(string text = "", UnityEngine.Events.UnityAction click = null)
+    public DefaultDialog SetButtonYes(string text = "", UnityEngine.Events.UnityAction click = null)
     {
         if (text != string.Empty)
             txtYes.text = text;
         if (click != null)
             btnYes.onClick.AddListener(click);
+        return this;
     }
 
     public void SetButtonNo(string text = "", UnityEngine.Events.UnityAction click = null)

@@ -189,14 +189,14 @@ public class DefaultUI : MonoBehaviour
                     // お知らせを表示
                     bool close = ( 1 == int.Parse ( settings["close"] as string ) );
                     var panel = Instantiate ( _instance.WebViewPanelPrefab );
-                    panel.ShowWeb ( url, isExit: close, isOpen: true, isDone: true, Close: Close );
+                    panel.ShowWeb ( url, isShowClose: close, isShowCheckBox: true, isNextOpenBrowser: true, closed: Close );
                     panel._webView.AutoWebViewInsets ( MenuCanvas, 485, 0, new Vector2 ( 900f, 750f ) );
                 }
                 else
                 {
                     // メニューのお知らせ
                     var panel = Instantiate ( _instance.WebViewPanelPrefab );
-                    panel.ShowWeb ( url, true, false, true, Close: Close );
+                    panel.ShowWeb ( url, true, false, true, closed: Close );
                     panel._webView.AutoWebViewInsets ( MenuCanvas, 485, 0, new Vector2 ( 900f, 850f ) );
                 }
             }

@@ -656,10 +656,10 @@ public class GameLogic : MonoBehaviour {
 
 	SystemManager.SpecialEvent CheckSpecialEvent() {
 
-		if (SystemManager.SpecialEventCheck (SystemManager.SpecialEvent.TargetAmount_100000000) == SystemManager.EventState.Perform) {
+		if (SystemManager.SpecialEventCheck (SystemManager.SpecialEvent.TargetAmount_100000000) != SystemManager.SpecialEvent.None) {
 			return SystemManager.SpecialEvent.TargetAmount_100000000;
 		}
-		if (SystemManager.SpecialEventCheck (SystemManager.SpecialEvent.TargetAmount_300000000) == SystemManager.EventState.Perform) {
+		if (SystemManager.SpecialEventCheck (SystemManager.SpecialEvent.TargetAmount_300000000) != SystemManager.SpecialEvent.None) {
 			return SystemManager.SpecialEvent.TargetAmount_300000000;
 		}
 
@@ -779,7 +779,7 @@ public class GameLogic : MonoBehaviour {
                 break;
 		}
 
-		if (SystemManager.SpecialEventCheck (specialEvent) == SystemManager.EventState.Perform) {
+		if (SystemManager.SpecialEventCheck (specialEvent) != SystemManager.SpecialEvent.None) {
 			if (randomRange == 1) {
 	            DefaultUI.ShowSpecialEffect(specialEvent);
 			}

@@ -7,6 +7,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Google2u;
 using System;
+using Utilities;
 
 public class IllustsItemRow : MonoBehaviour
 {

@@ -28,7 +28,7 @@ public class ShopItemDetail : MonoBehaviour
 	private ShopsRow _shop;
 
 	public System.Action Closed;
-	public ShopDelegate Selected;
+	public ShopItemDelegate Selected;
 
 	public void ShowWithShop( ShopsRow shop )
 	{

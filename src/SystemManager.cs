@@ -11,6 +11,7 @@ public class SystemManager : SingletonMonoBehaviour<SystemManager>
     public enum SpecialEvent
     {
         Noting = 0,
+        None = 0,
 
         Birthday = 16,
 
@@ -216,7 +217,7 @@ public class SystemManager : SingletonMonoBehaviour<SystemManager>
             isShown = true;
             IgaworksUnityAOS.IgaworksUnityPluginAOS.Common.endSession();
             DefaultDialog d;
-            string message = Google2uTextLocalize.Translate(Google2u.Languages.rowIds.AppQuitMessage);
+            string message = Google2uStringLocalize.GetLocalize(Google2u.Languages.rowIds.AppQuitMessage);
             d = DefaultDialog.Instantiate(DialogStyle.YesNo, message);
             d.SetButtonYes(string.Empty, () =>
             {

@@ -3,6 +3,7 @@ using UnityEngine;
 namespace Google2u{
   [System.Serializable]
   public class ProductsRow:IGoogle2uRow{
+    public enum Type { Drink = 1, Food = 2 }
     public int _ProductID;
     public string _Name;
     public int _Type;

@@ -174,6 +174,31 @@ namespace Utilities
                 return IllustState.Lock;
             }
         }
+
+        #region WebView
+
+        /// <summary>
+        /// 画面(area)上の位置とサイズからWebViewのインセットを求める
+        /// top: areaの上端からの距離 / bottom: 下端の最低余白 / size: WebViewの幅と高さ
+        /// </summary>
+        /// <param name="webView"></param>
+        /// <param name="area"></param>
+        /// <param name="top"></param>
+        /// <param name="bottom"></param>
+        /// <param name="size"></param>
+        /// <returns></returns>
+        public static UniWebViewEdgeInsets AutoWebViewInsets(this UniWebView webView, RectTransform area, int top, int bottom, Vector2 size)
+        {
+            float scale = area.rect.height > 0 ? UniWebViewHelper.screenHeight / area.rect.height : 1f;
+
+            int insetTop = (int)(top * scale);
+            int insetSide = Math.Max(0, (int)((UniWebViewHelper.screenWidth - size.x * scale) * 0.5f));
+            int insetBottom = Math.Max((int)(bottom * scale), UniWebViewHelper.screenHeight - insetTop - (int)(size.y * scale));
+
+            return new UniWebViewEdgeInsets(insetTop, insetSide, insetBottom, insetSide);
+        }
+
+        #endregion
         
     }
 }

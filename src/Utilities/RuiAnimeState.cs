@@ -1,0 +1,12 @@
+namespace Utilities
+{
+    /// <summary>
+    /// ルイのアニメーション
+    /// </summary>
+    public enum RuiAnimeState
+    {
+        Normal = 0,
+        In,
+        Out
+    }
+}
