@@ -373,10 +373,9 @@ public class GameLogic : MonoBehaviour {
 
 		UpdateSofa ();
 
-		areaIndexNode.Clear ();
-
+		// a remodel keeps the slots that hold a product taken; only the new slots are free
 		Enumerable.Range (0, SystemManager.SaveData.CurrentShop()._TableSize).ToList ().ForEach (value => {
-			areaIndexNode.Add (value, true);
+			if (!areaIndexNode.ContainsKey (value)) areaIndexNode.Add (value, true);
 		});
 	}
 
