@@ -188,6 +188,7 @@ public class ExtrasTests
     [InlineData(0, 3, false, 3, 3)]      // same day
     [InlineData(1, 3, true, 4, 4)]       // next day
     [InlineData(2, 3, true, 1, 1)]       // a day missed
+    [InlineData(1, 6, true, 7, 7)]       // the week's last day
     [InlineData(1, 7, true, 1, 8)]       // the week wraps, the streak goes on
     [InlineData(-1, 5, true, 1, 1)]      // never logged in
     public void CheckLoginBonus(int daysAgo, int day, bool bonus, int nextDay, int serial)
