@@ -601,6 +601,12 @@ public class SystemManager : SingletonMonoBehaviour<SystemManager>
                 }
                 break;
 
+            case SpecialEvent.Customer_Host:    // 記念日: カードが未取得なら発生可
+            case SpecialEvent.Customer_Nice:
+            case SpecialEvent.Customer_Rich:
+            case SpecialEvent.Customer_Hostess:
+                return checkSpecialEvent;
+
             case SpecialEvent.TargetAmount_100000000:
                 if (100000000 <= SaveData.Money && 10 <= SaveData.AppealLevel)
                 {
