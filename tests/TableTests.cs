@@ -1,0 +1,304 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using Google2u;
+using UnityEngine;
+using Utilities;
+using Xunit;
+
+/// <summary>The table (J5), the heart meter (J6), save and resume (J21), the back key (J22), the debug panel (J25).</summary>
+public class TableTests
+{
+    static SaveData Save => SystemManager.SaveData;
+    static TableData Table => SystemManager.SaveData.TableData;
+    static int Count<T>() => Engine.ActiveComponents(typeof(T)).Count;
+    static int Count(int productID) => Table.TableItems.Count(t => t.ProductID == productID);
+    static int TableSize => Save.CurrentShop()._TableSize;
+
+    static void Set(object target, string field, object value) =>
+        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
+
+    /// <summary>A finished tutorial, the game scene running, the day's login bonus closed.</summary>
+    static void Start()
+    {
+        Game.StartFinished();
+        if (Game.Find<LoginBonusPanel>() != null) Game.Run("tap LoginBonusPanel.OnClickClose", "wait 2");
+        Assert.False(GameLogic.Instance().IsCharacterChangeWait);
+    }
+
+    [Fact]
+    public void J5_ProductsComeEvery9_5SecondsTapsPayAndTheGuestChanges()
+    {
+        Start();
+        Table.ProductCallTimeCount = 9.5f;   // a product has just come
+        int n = Table.TableItems.Count;
+        Game.Run("wait 9.4");
+        Assert.Equal(n, Table.TableItems.Count);
+        Game.Run("wait 0.2");
+        Assert.Equal(n + 1, Table.TableItems.Count);
+        Game.Run("wait 120");
+        Assert.Equal(TableSize, Table.TableItems.Count);
+        Assert.Equal(TableSize, Count<ProductItem>());
+        Assert.All(Table.TableItems, t => Assert.Contains(t.ProductID, new[] { 1, 2, 12 }));   // guest 1's products
+
+        var item = (ProductItem)Engine.ActiveComponents(typeof(ProductItem))[0];
+        long money = Save.Money + item.product.GetCurrentSellingPrice();
+        Game.Run("tap ProductItem.PointerExitProduct");
+        Assert.Equal(money, Save.Money);
+        Assert.Equal(money.ToString("#,0") + "円", Game.Find<Header>().txtMoney.text);
+        Assert.DoesNotContain(Table.TableItems, t => t.AreaIndex == item.areaIndex);
+
+        // owning product 3 lets guest 2 come; the guest changes when the 3-minute timer runs out
+        Save.ProductLevels.Add(new ProductLevel { ProductID = 3, Level = 1 });
+        Game.Run("wait " + (Table.CustomerChangeTimeCount - 0.5f).ToString(System.Globalization.CultureInfo.InvariantCulture));
+        Assert.Equal(1, Table.CustomerID);
+        Game.Run("wait 12");
+        Assert.Equal(2, Table.CustomerID);
+        Assert.False(GameLogic.Instance().IsCharacterChangeWait);   // curtain closed and opened again
+        Assert.InRange(Table.CustomerChangeTimeCount, 170f, 180f);
+        Game.Run("wait 10");
+        Assert.NotEmpty(Table.TableItems);
+        Assert.All(Table.TableItems, t => Assert.Contains(t.ProductID, new[] { 1, 2, 3 }));   // guest 2's products
+        Assert.Equal(Table.TableItems.Count, Count<ProductItem>());
+    }
+
+    [Fact]
+    public void J6_HeartTapsFillTheMeterAndAFullMeterSetsThePriciestProduct()
+    {
+        Start();
+        Table.ProductCallTimeCount = 9.5f;
+        var meter = DefaultUI.Footer.imgHeartMeter;
+        for (int i = 0; i < 4; i++) Game.Run("tap Footer.OnClickHeart");
+        Assert.Equal(0, Count<HeartItem>());
+        Game.Run("tap Footer.OnClickHeart");
+        Assert.Equal(0.05f, meter.fillAmount, 3);
+        Assert.Equal(1, Count<HeartItem>());
+        Game.Run("tap HeartItem.OnClickHeart", "wait 1.1");
+        Assert.Equal(0.10f, meter.fillAmount, 3);
+        Assert.Equal(0, Count<HeartItem>());
+
+        int priciest = Count(12);   // guest 1's priciest: product 12 sells for 800 (1: 400, 2: 600)
+        for (int i = 0; i < 89; i++) Game.Run("tap Footer.OnClickHeart");
+        Assert.Equal(0.99f, meter.fillAmount, 3);
+        Game.Run("tap Footer.OnClickHeart");
+        Assert.Equal(0f, meter.fillAmount);
+        Assert.Equal(priciest + 3, Count(12));
+    }
+
+    [Fact]
+    public void J21_PauseSavesResumeCatchesUpQuitSavesAndTheNextStartResumes()
+    {
+        Start();
+        var file = SystemManager.GetSaveDataPath();
+        System.IO.File.Delete(file);
+        Game.Run("pause");
+        Assert.True(System.IO.File.Exists(file));
+
+        // 30 s away (the pause time shifted back), a new day for the login bonus
+        Table.TableItems.Clear();
+        foreach (var p in Engine.ActiveComponents(typeof(ProductItem))) UnityEngine.Object.Destroy(p.gameObject);
+        GameLogic.Instance().UpdateShopStage();
+        Table.ProductCallTimeCount = 9.5f;
+        Table.CustomerChangeTimeCount = 100f;
+        Set(GameLogic.Instance(), "pausingDateTime", DateTime.Now.AddSeconds(-30));
+        Save.LoginData.LastLoginDateTime = DateTime.Now.AddDays(-1);
+        Game.Run("resume");
+        Assert.Equal(4, Table.TableItems.Count);   // 1 at once, then one every 9.5 s
+        Assert.InRange(Table.CustomerChangeTimeCount, 69.5f, 70.1f);
+        Assert.NotNull(Game.Find<LoginBonusPanel>());
+        Game.Run("tap LoginBonusPanel.OnClickClose", "wait 2", "tap ProductItem.PointerExitProduct", "wait 1.1");
+
+        var saved = Table.TableItems.Select(t => t.AreaIndex + ":" + t.ProductID).ToHashSet();
+        long money = Save.Money;
+        Game.Run("quit");
+        Game.Restart(10);
+        Assert.Equal(money, Save.Money);
+        Assert.Subset(Table.TableItems.Select(t => t.AreaIndex + ":" + t.ProductID).ToHashSet(), saved);   // (+ what came since)
+        Assert.Equal(Table.TableItems.Count, Count<ProductItem>());
+    }
+
+    [Fact]
+    public void J22_BackClosesTheMenuElseAsksToQuit()
+    {
+        Start();
+        Game.Run("tap Footer.OnClickMenus", "wait 1");
+        Assert.True(DefaultUI.IsOpenMenus);
+        Game.Run("back", "wait 1");
+        Assert.False(DefaultUI.IsOpenMenus);
+        Assert.Null(Game.Find<DefaultDialog>());
+
+        Game.Run("back", "wait 1");
+        Assert.Contains("ゲームを終了しますか", Game.Find<DefaultDialog>().txtTitle.text);
+        Game.Run("tap DefaultDialog.btnNo", "wait 1");
+        Assert.Null(Game.Find<DefaultDialog>());
+        Assert.False(Engine.QuitRequested);
+
+        Game.Run("back", "wait 1", "tap DefaultDialog.btnYes");
+        Assert.True(Engine.QuitRequested);
+        Assert.True(Commands.Finished);
+    }
+
+    [Fact]
+    public void J25_DebugButtonsDoWhatTheirCodeSays()
+    {
+        Start();
+        var game = GameLogic.Instance();
+        Game.Run("tap GameLogic.OnClickDebugButton 0");
+        Assert.False(game.debugPanel.activeSelf);
+
+        Game.Run("tap GameLogic.OnClickDebugButton 1");
+        Assert.Equal(TableSize, Table.TableItems.Count);
+
+        Save.ProductLevels.Add(new ProductLevel { ProductID = 3, Level = 1 });
+        Game.Run("tap GameLogic.OnClickDebugButton 2", "wait 10");
+        Assert.Equal(2, Table.CustomerID);
+
+        Game.Run("tap GameLogic.OnClickDebugButton 3", "wait 8", "tap MessageBox.OnClickNext", "wait 5");
+        Assert.Equal(9, Table.CustomerID);
+        Assert.False(game.IsCharacterChangeWait);
+
+        TutorialManager.SetScene(TutorialManager.Scene.Outro);
+        Game.Run("tap GameLogic.OnClickDebugButton 4", "wait 5");
+        Assert.True(TutorialManager.IsFinished());
+        Assert.NotSame(game, GameLogic.Instance());   // the game scene was loaded again
+        Assert.NotNull(GameLogic.Instance());
+
+        Save.Money = 5000;
+        Game.Run("tap GameLogic.OnClickDebugButton 5", "wait 10");
+        Assert.Equal(0, Save.Money);
+        Assert.Equal(TutorialManager.Scene.Introduction, TutorialManager.GetScene());
+        Assert.NotNull(Game.Find<IntroLogic>());
+    }
+
+    // ---- rules
+
+    [Theory]
+    [InlineData(3, 0, 1000, 3000)]        // not owned: level 0, priced as level 1
+    [InlineData(1, 1, 400, 1000)]
+    [InlineData(1, 3, 530, 1400)]
+    [InlineData(12, 30, 46060, 243000)]
+    public void ProductPricesAndLevelUpFollowTheCurrentLevel(int id, int level, long sell, long buy)
+    {
+        Game.StartNew();
+        var product = Products.Instance.Rows.Find(p => p._ProductID == id);
+        Save.ProductLevels.RemoveAll(p => p.ProductID == id);
+        if (level > 0) Save.ProductLevels.Add(new ProductLevel { ProductID = id, Level = level });
+        Assert.Equal(level, product.GetCurrentLevel());
+        Assert.Equal(sell, product.GetCurrentSellingPrice());
+        Assert.Equal(buy, product.GetCurrentPurchasePrice());
+        Save.Money = 1000000;
+        product.LevelUp();
+        Assert.Equal(level + 1, product.GetCurrentLevel());
+        Assert.Equal(1000000 - buy, Save.Money);
+    }
+
+    /// <summary>
+    /// Time away on the table: on resume (GameLogic.ProductsCall(seconds) and the guest timer) or at the next
+    /// start (SaveData.ResumeTableItems): a product at once when the timer was full, then one each 9.5 s until
+    /// the table (10 slots) is full; the guest timer loses the time but keeps 20 s (5 s if it had under 20).
+    /// </summary>
+    [Theory]
+    [InlineData(false, 9.5f, 180f, 30, 4, 1.5f, 150f)]
+    [InlineData(false, 2f, 12f, 5, 0, 2f, 7f)]           // nothing due yet
+    [InlineData(false, 5f, 25f, 10, 1, 5.5f, 20f)]
+    [InlineData(false, 9.5f, 180f, 200, 10, 0.5f, 20f)]  // table full
+    [InlineData(false, 9.5f, 12f, 100, 10, 5f, 5f)]
+    [InlineData(true, 2f, 12f, 5, 0, 2f, 7f)]
+    [InlineData(true, 5f, 25f, 10, 1, 5.5f, 20f)]
+    [InlineData(true, 9.5f, 180f, 200, 10, 0.5f, 20f)]
+    [InlineData(true, 9.5f, 12f, 100, 10, 5f, 5f)]
+    public void TimeAwayCatchesUpProductsAndTheGuestTimer(bool onResume, float productTimer, float guestTimer, int away,
+        int items, float productTimerAfter, float guestTimerAfter)
+    {
+        SaveData save = null;
+        if (onResume)
+        {
+            Start();
+            Game.Run("pause");
+            foreach (var p in Engine.ActiveComponents(typeof(ProductItem))) UnityEngine.Object.Destroy(p.gameObject);
+            GameLogic.Instance().UpdateShopStage();
+            save = Save;
+        }
+        else save = new SaveData();
+        var table = save.TableData;
+        table.TableItems.Clear();
+        table.ProductCallTimeCount = productTimer;
+        table.CustomerChangeTimeCount = guestTimer;
+        if (onResume)
+        {
+            Set(GameLogic.Instance(), "pausingDateTime", DateTime.Now.AddSeconds(-away));
+            Game.Run("resume");
+        }
+        else
+        {
+            save.LastDateTime = DateTime.Now.AddSeconds(-away);
+            save.ResumeTableItems();
+        }
+        Assert.Equal(items, table.TableItems.Count);
+        Assert.Equal(items, table.TableItems.Select(t => t.AreaIndex).Distinct().Count());
+        Assert.All(table.TableItems, t => Assert.Contains(t.ProductID, new[] { 1, 2, 12 }));
+        Assert.Equal(productTimerAfter, table.ProductCallTimeCount, 0.1f);
+        Assert.Equal(guestTimerAfter, table.CustomerChangeTimeCount, 0.1f);
+    }
+
+    [Fact]
+    public void NoSavedTimeNoCatchUp()
+    {
+        var save = new SaveData { LastDateTime = DateTime.MinValue };
+        save.ResumeTableItems();
+        Assert.Empty(save.TableData.TableItems);
+        Assert.Equal(180f, save.TableData.CustomerChangeTimeCount);
+    }
+
+    /// <summary>A button tap adds 1, a heart 5; a multiple of 5 (0 too) spawns a heart; 100 or more wraps to 0
+    /// (the rest dropped) and sets 3 of the guest's priciest products by current selling price.</summary>
+    [Theory]
+    [InlineData(98, false, 99, 1, 0)]
+    [InlineData(94, false, 95, 1, 0)]
+    [InlineData(99, false, 0, 1, 3)]
+    [InlineData(94, true, 99, 1, 0)]
+    [InlineData(97, true, 0, 1, 3)]
+    [InlineData(95, true, 0, 30, 3)]     // product 1 at level 30 (23,030) outsells 12 (800)
+    public void HeartMeterAddsAndWrapsAt100(int start, bool heart, int after, int product1Level, int priciestAdded)
+    {
+        Start();
+        Table.ProductCallTimeCount = 9.5f;
+        Save.ProductLevels.Find(p => p.ProductID == 1).Level = product1Level;
+        int priciest = product1Level > 1 ? 1 : 12;
+        var footer = DefaultUI.Footer;
+        if (heart) { Set(footer, "heartMeter", 4); Game.Run("tap Footer.OnClickHeart"); }   // a heart to tap
+        Set(footer, "heartMeter", start);
+        int hearts = Count<HeartItem>(), count = Count(priciest);
+        Game.Run(heart ? "tap HeartItem.OnClickHeart" : "tap Footer.OnClickHeart");
+        Assert.Equal(after / 100f, footer.imgHeartMeter.fillAmount, 3);
+        Assert.Equal(count + priciestAdded, Count(priciest));
+        Assert.Equal(hearts + (!heart && after % 5 == 0 ? 1 : 0), Count<HeartItem>());
+    }
+
+    /// <summary>A heart tapped before an anniversary guest (3 hostess, 4 host, 5 gentleman, 6 rich) may start its
+    /// event (a 1 in 10/15/20/30 draw): the card is unlocked with a chat line; other guests have none.</summary>
+    [Theory]
+    [InlineData(3, SystemManager.SpecialEvent.Customer_Hostess)]
+    [InlineData(4, SystemManager.SpecialEvent.Customer_Host)]
+    [InlineData(5, SystemManager.SpecialEvent.Customer_Nice)]
+    [InlineData(6, SystemManager.SpecialEvent.Customer_Rich)]
+    [InlineData(1, SystemManager.SpecialEvent.None)]
+    public void AnniversaryGuestsMayStartTheirEvent(int guest, SystemManager.SpecialEvent expected)
+    {
+        Start();
+        Save.ProductLevels.Clear();
+        Save.ProductLevels.AddRange(Products.Instance.Rows.Select(p => new ProductLevel { ProductID = p._ProductID, Level = 1 }));
+        Table.CustomerID = guest;
+        Game.Run("quit");
+        Game.Restart(10);
+        UnityEngine.Random.InitState(8);
+        Func<int[]> cards = () => Save.UnlockIllusts.Select(u => u.IllustID).Where(id => id >= 17 && id <= 20).ToArray();
+        for (int i = 0; i < 300 && cards().Length == 0; i++)
+        {
+            for (int k = 0; k < 5; k++) Game.Run("tap Footer.OnClickHeart");
+            Game.Run("tap HeartItem#" + (Count<HeartItem>() - 1) + ".OnClickHeart");   // the new heart
+        }
+        Assert.Equal(expected == SystemManager.SpecialEvent.None ? new int[0] : new[] { (int)expected }, cards());
+        Assert.Equal(cards().Length, Save.LineData.Items.Count(l => l.EventType == "Event"));
+    }
+}
