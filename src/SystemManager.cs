@@ -620,13 +620,6 @@ public class SystemManager : SingletonMonoBehaviour<SystemManager>
                     return checkSpecialEvent;
                 }
                 break;
-            // 記念日: カードが未取得なら発生 (GameLogic.HeartTap が抽選する)
-            case SpecialEvent.Customer_Host:
-            case SpecialEvent.Customer_Nice:
-            case SpecialEvent.Customer_Rich:
-            case SpecialEvent.Customer_Hostess:
-                return checkSpecialEvent;
-
             case SpecialEvent.Complete:
                 int count = Google2u.Illusts.Instance.Rows.FindAll((Google2u.IllustsRow row) =>
                 {

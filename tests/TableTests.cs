@@ -18,6 +18,15 @@ public class TableTests
     static void Set(object target, string field, object value) =>
         target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
 
+    /// <summary>Takes every product off the table and frees all its slots.</summary>
+    static void EmptyTable()
+    {
+        foreach (var p in Engine.ActiveComponents(typeof(ProductItem))) UnityEngine.Object.Destroy(p.gameObject);
+        var slots = GameLogic.Instance().GetType().GetField("areaIndexNode", BindingFlags.Instance | BindingFlags.NonPublic);
+        ((System.Collections.IDictionary)slots.GetValue(GameLogic.Instance())).Clear();
+        GameLogic.Instance().UpdateShopStage();
+    }
+
     /// <summary>A finished tutorial, the game scene running, the day's login bonus closed.</summary>
     static void Start()
     {
@@ -96,8 +105,7 @@ public class TableTests
 
         // 30 s away (the pause time shifted back), a new day for the login bonus
         Table.TableItems.Clear();
-        foreach (var p in Engine.ActiveComponents(typeof(ProductItem))) UnityEngine.Object.Destroy(p.gameObject);
-        GameLogic.Instance().UpdateShopStage();
+        EmptyTable();
         Table.ProductCallTimeCount = 9.5f;
         Table.CustomerChangeTimeCount = 100f;
         Set(GameLogic.Instance(), "pausingDateTime", DateTime.Now.AddSeconds(-30));
@@ -215,8 +223,7 @@ public class TableTests
         {
             Start();
             Game.Run("pause");
-            foreach (var p in Engine.ActiveComponents(typeof(ProductItem))) UnityEngine.Object.Destroy(p.gameObject);
-            GameLogic.Instance().UpdateShopStage();
+            EmptyTable();
             save = Save;
         }
         else save = new SaveData();
