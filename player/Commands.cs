@@ -27,7 +27,7 @@ public static class Commands
         Engine.Frame();
     }
 
-    /// <summary>Runs one command line: wait, tap, type, back, pause, resume, screen, quit.</summary>
+    /// <summary>Runs one command line: wait, tap, type, back, pause, resume, offline, online, screen, quit.</summary>
     public static void Run(string line)
     {
         if (Finished || line == null) return;
@@ -52,8 +52,9 @@ public static class Commands
                 case "pause": Engine.Pause(true); break;
                 case "resume": Engine.Pause(false); break;
                 case "screen": Screen(); break;
+                case "offline": case "online": Engine.Offline = cmd == "offline"; break;   // the phone loses (or gets back) its network
                 case "quit": frame = false; Quit(); break;
-                default: frame = false; Console.WriteLine("unknown command: " + cmd + " (wait, tap, type, back, pause, resume, screen, quit)"); break;
+                default: frame = false; Console.WriteLine("unknown command: " + cmd + " (wait, tap, type, back, pause, resume, offline, online, screen, quit)"); break;
             }
         });
         if (frame && !Finished) Try(Engine.Frame);
