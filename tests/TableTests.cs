@@ -201,60 +201,31 @@ public class TableTests
     }
 
     /// <summary>
-    /// Time away on the table: on resume (GameLogic.ProductsCall(seconds) and the guest timer) or at the next
-    /// start (SaveData.ResumeTableItems): a product at once when the timer was full, then one each 9.5 s until
-    /// the table (10 slots) is full; the guest timer loses the time but keeps 20 s (5 s if it had under 20).
+    /// Time away on resume (GameLogic.ProductsCall(seconds) and the guest timer; SaveData.ResumeTableItems at the
+    /// next start is StartTests'): a product at once when the timer was full, then one each 9.5 s until the table
+    /// (10 slots) is full; the guest timer loses the time but keeps 20 s (5 s if it had under 20).
     /// </summary>
     [Theory]
-    [InlineData(false, 9.5f, 180f, 30, 4, 1.5f, 150f)]
-    [InlineData(false, 2f, 12f, 5, 0, 2f, 7f)]           // nothing due yet
-    [InlineData(false, 5f, 25f, 10, 1, 5.5f, 20f)]
-    [InlineData(false, 9.5f, 180f, 200, 10, 0.5f, 20f)]  // table full
-    [InlineData(false, 9.5f, 12f, 100, 10, 5f, 5f)]
-    [InlineData(true, 2f, 12f, 5, 0, 2f, 7f)]
-    [InlineData(true, 5f, 25f, 10, 1, 5.5f, 20f)]
-    [InlineData(true, 9.5f, 180f, 200, 10, 0.5f, 20f)]
-    [InlineData(true, 9.5f, 12f, 100, 10, 5f, 5f)]
-    public void TimeAwayCatchesUpProductsAndTheGuestTimer(bool onResume, float productTimer, float guestTimer, int away,
+    [InlineData(2f, 12f, 5, 0, 2f, 7f)]           // nothing due yet
+    [InlineData(5f, 25f, 10, 1, 5.5f, 20f)]
+    [InlineData(9.5f, 180f, 200, 10, 0.5f, 20f)]  // table full
+    [InlineData(9.5f, 12f, 100, 10, 5f, 5f)]
+    public void TimeAwayCatchesUpProductsAndTheGuestTimerOnResume(float productTimer, float guestTimer, int away,
         int items, float productTimerAfter, float guestTimerAfter)
     {
-        SaveData save = null;
-        if (onResume)
-        {
-            Start();
-            Game.Run("pause");
-            EmptyTable();
-            save = Save;
-        }
-        else save = new SaveData();
-        var table = save.TableData;
-        table.TableItems.Clear();
-        table.ProductCallTimeCount = productTimer;
-        table.CustomerChangeTimeCount = guestTimer;
-        if (onResume)
-        {
-            Set(GameLogic.Instance(), "pausingDateTime", DateTime.Now.AddSeconds(-away));
-            Game.Run("resume");
-        }
-        else
-        {
-            save.LastDateTime = DateTime.Now.AddSeconds(-away);
-            save.ResumeTableItems();
-        }
-        Assert.Equal(items, table.TableItems.Count);
-        Assert.Equal(items, table.TableItems.Select(t => t.AreaIndex).Distinct().Count());
-        Assert.All(table.TableItems, t => Assert.Contains(t.ProductID, new[] { 1, 2, 12 }));
-        Assert.Equal(productTimerAfter, table.ProductCallTimeCount, 0.1f);
-        Assert.Equal(guestTimerAfter, table.CustomerChangeTimeCount, 0.1f);
-    }
-
-    [Fact]
-    public void NoSavedTimeNoCatchUp()
-    {
-        var save = new SaveData { LastDateTime = DateTime.MinValue };
-        save.ResumeTableItems();
-        Assert.Empty(save.TableData.TableItems);
-        Assert.Equal(180f, save.TableData.CustomerChangeTimeCount);
+        Start();
+        Game.Run("pause");
+        EmptyTable();
+        Table.TableItems.Clear();
+        Table.ProductCallTimeCount = productTimer;
+        Table.CustomerChangeTimeCount = guestTimer;
+        Set(GameLogic.Instance(), "pausingDateTime", DateTime.Now.AddSeconds(-away));
+        Game.Run("resume");
+        Assert.Equal(items, Table.TableItems.Count);
+        Assert.Equal(items, Table.TableItems.Select(t => t.AreaIndex).Distinct().Count());
+        Assert.All(Table.TableItems, t => Assert.Contains(t.ProductID, new[] { 1, 2, 12 }));
+        Assert.Equal(productTimerAfter, Table.ProductCallTimeCount, 0.1f);
+        Assert.Equal(guestTimerAfter, Table.CustomerChangeTimeCount, 0.1f);
     }
 
     /// <summary>A button tap adds 1, a heart 5; a multiple of 5 (0 too) spawns a heart; 100 or more wraps to 0
