@@ -58,7 +58,6 @@ namespace AssetBundles
     public class AssetBundleManager : MonoBehaviour
     {
         static string baseDownloadingURL = "";
-        static string sourceDirectory = "";
         // The hidden manager object: it runs the downloads and holds what they loaded (gone with it on Engine.Reset).
         static AssetBundleManager runner;
 
@@ -66,7 +65,7 @@ namespace AssetBundles
         readonly Dictionary<string, string> errors = new Dictionary<string, string>();
 
 
-        public static void SetSourceAssetBundleDirectory(string relativePath) { sourceDirectory = relativePath; }
+        public static void SetSourceAssetBundleDirectory(string relativePath) { }
 
         public static void SetSourceAssetBundleURL(string absolutePath)
         {

@@ -7,12 +7,9 @@ namespace IgaworksUnityAOS.IgawLiveOpsPopupEventManager.Internal
 
     public class AJPLiveOpsPopupUnityEventListener : AndroidJavaProxy
     {
-        readonly IgawLiveOpsPopupUnityEventListener listener;
-
         public AJPLiveOpsPopupUnityEventListener(IgawLiveOpsPopupUnityEventListener listener)
             : base("IgawLiveOpsPopupUnityEventListener")
         {
-            this.listener = listener;
             IgaworksUnityPluginAOS.Print("AJPLiveOpsPopupUnityEventListener");
         }
     }

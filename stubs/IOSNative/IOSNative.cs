@@ -23,22 +23,22 @@ public abstract class ISN_Singleton<T> : MonoBehaviour where T : MonoBehaviour
 
 public class ISN_Error
 {
-    public int Code { get; protected set; }
-    public string Description { get; protected set; }
+    public int Code { get; }
+    public string Description { get; }
 }
 
 public class ISN_Result
 {
-    public bool IsSucceeded { get; protected set; }
-    public ISN_Error Error { get; protected set; }
+    public bool IsSucceeded { get; }
+    public ISN_Error Error { get; }
 }
 
 public enum InAppPurchaseState { Purchased, Restored, Deferred, Failed }
 
 public class IOSStoreKitResult : ISN_Result
 {
-    public InAppPurchaseState State { get; protected set; }
-    public string ProductIdentifier { get; protected set; }
+    public InAppPurchaseState State { get; }
+    public string ProductIdentifier { get; }
 }
 
 public class IOSStoreKitRestoreResult : ISN_Result { }
@@ -52,12 +52,12 @@ public class IOSStoreKitVerificationResponse
 
 public class IOSProductTemplate
 {
-    public string Id { get; protected set; }
-    public string DisplayName { get; protected set; }
-    public string Description { get; protected set; }
-    public float Price { get; protected set; }
-    public string LocalizedPrice { get; protected set; }
-    public string CurrencyCode { get; protected set; }
+    public string Id { get; }
+    public string DisplayName { get; }
+    public string Description { get; }
+    public float Price { get; }
+    public string LocalizedPrice { get; }
+    public string CurrencyCode { get; }
 }
 
 public class IOSInAppPurchaseManager : ISN_Singleton<IOSInAppPurchaseManager>

@@ -6,7 +6,6 @@ namespace Spine
     public class TrackEntry
     {
         internal int TrackIndex, loops;
-        internal string Animation;
         internal bool Loop;
         internal float Time;
     }
@@ -25,7 +24,7 @@ namespace Spine
 
         public TrackEntry SetAnimation(int trackIndex, string animationName, bool loop = false)
         {
-            var entry = new TrackEntry { TrackIndex = trackIndex, Animation = animationName, Loop = loop };
+            var entry = new TrackEntry { TrackIndex = trackIndex, Loop = loop };
             tracks[trackIndex] = entry;
             return entry;
         }

@@ -4,9 +4,9 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
-public enum UniWebViewTransitionEdge { None, Top, Left, Bottom, Right }
+public enum UniWebViewTransitionEdge { None }
 
-public enum UniWebViewOrientation { Portrait, Landscape }
+public enum UniWebViewOrientation { }
 
 public struct UniWebViewEdgeInsets
 {
@@ -16,9 +16,8 @@ public struct UniWebViewEdgeInsets
 
 public struct UniWebViewMessage
 {
-    public UniWebViewMessage(string path, Dictionary<string, string> args) { this.path = path; this.args = args; }
-    public string path { get; private set; }
-    public Dictionary<string, string> args { get; private set; }
+    public string path { get; }
+    public Dictionary<string, string> args { get; }
 }
 
 public static class UniWebViewHelper
@@ -39,12 +38,9 @@ public class UniWebView : MonoBehaviour
 
     public string url { get; set; }
     public bool backButtonEnable { get; set; } = true;
-    public Color backgroundColor { get; private set; } = Color.white;
-    public bool showSpinnerWhenLoading { get; private set; } = true;
-    public bool isShown { get; private set; }
 
-    public void SetBackgroundColor(Color color) { backgroundColor = color; }
-    public void SetShowSpinnerWhenLoading(bool show) { showSpinnerWhenLoading = show; }
+    public void SetBackgroundColor(Color color) { }
+    public void SetShowSpinnerWhenLoading(bool show) { }
 
     // OnLoadBegin now; OnLoadComplete a frame later, successful when the servers' stand-in has the page.
     public void Load()
@@ -67,14 +63,12 @@ public class UniWebView : MonoBehaviour
 
     public void Show(bool fade = false, UniWebViewTransitionEdge direction = UniWebViewTransitionEdge.None, float duration = 0.4f, Action finishAction = null)
     {
-        isShown = true;
         Console.WriteLine("[webview] show " + url);
         if (finishAction != null) finishAction();
     }
 
     public void Hide(bool fade = false, UniWebViewTransitionEdge direction = UniWebViewTransitionEdge.None, float duration = 0.4f, Action finishAction = null)
     {
-        isShown = false;
         Console.WriteLine("[webview] hide " + url);
         if (finishAction != null) finishAction();
     }

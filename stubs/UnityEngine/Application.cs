@@ -4,19 +4,13 @@ using System.IO;
 
 namespace UnityEngine;
 
-public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11 }
+public enum RuntimePlatform { IPhonePlayer = 8, Android = 11 }
 
-public enum SystemLanguage
-{
-	Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English, Estonian, Faroese,
-	Finnish, French, German, Greek, Hebrew, Hungarian, Icelandic, Indonesian, Italian, Japanese, Korean, Latvian, Lithuanian,
-	Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian, Slovak, Slovenian, Spanish, Swedish, Thai, Turkish,
-	Ukrainian, Vietnamese, ChineseSimplified, ChineseTraditional, Unknown
-}
+public enum SystemLanguage { English = 10, Japanese = 22, ChineseSimplified = 40, ChineseTraditional = 41 }
 
-public enum NetworkReachability { NotReachable = 0, ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork = 2 }
+public enum NetworkReachability { NotReachable = 0, ReachableViaLocalAreaNetwork = 2 }
 
-public enum KeyCode { None = 0, Backspace = 8, Return = 13, Escape = 27, Space = 32, Menu = 319 }
+public enum KeyCode { Escape = 27 }
 
 public static class Application
 {
@@ -26,7 +20,6 @@ public static class Application
 		Engine.Offline ? NetworkReachability.NotReachable : NetworkReachability.ReachableViaLocalAreaNetwork;
 	public static string persistentDataPath { get { Directory.CreateDirectory(Engine.DataPath); return Engine.DataPath; } }
 	public static string dataPath => persistentDataPath;
-	public static string loadedLevelName => Engine.loadedLevel;
 
 	public static void OpenURL(string url) => Console.WriteLine("[url] " + url);
 	public static void Quit() => Engine.QuitRequested = true;
@@ -59,7 +52,6 @@ public static class Time
 {
 	public static float deltaTime => Engine.Dt;
 	public static float time => Engine.time;
-	public static int frameCount => Engine.frame;
 }
 
 public static class Input

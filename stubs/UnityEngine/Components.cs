@@ -6,26 +6,23 @@ namespace UnityEngine;
 public class Texture : Object
 {
 	internal int w = 2, h = 2;
-	public virtual int width { get => w; set => w = value; }
-	public virtual int height { get => h; set => h = value; }
+	public virtual int width => w;
+	public virtual int height => h;
 }
 
 public class Texture2D : Texture
 {
-	public Texture2D() { }
 	public Texture2D(int width, int height) { w = width; h = height; }
 }
 
 public class Sprite : Object
 {
-	public Texture2D texture { get; private set; } = new Texture2D(2, 2);
-	public Rect rect { get; private set; } = new Rect(0, 0, 2, 2);
-	public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite { texture = texture, rect = rect, name = texture?.name };
+	public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite { name = texture?.name };
 }
 
 public class AudioClip : Object
 {
-	public float length { get; set; } = 1f;   // seconds; stand-ins may set it
+	public float length { get; } = 1f;   // seconds
 }
 
 public class AudioSource : Behaviour

@@ -29,7 +29,6 @@ public sealed class WaitForEndOfFrame : YieldInstruction { }
 public class AsyncOperation : YieldInstruction
 {
 	public bool isDone { get; protected set; }
-	public float progress => isDone ? 1f : 0f;
 	public int priority { get; set; }
 	// For stand-ins: finish the operation now, or at the start of the next frame.
 	public void SetDone() => isDone = true;
@@ -43,7 +42,6 @@ public class ResourceRequest : AsyncOperation
 
 public class AssetBundleRequest : AsyncOperation
 {
-	public AssetBundleRequest() { }
 	public AssetBundleRequest(Object asset) => this.asset = asset;
 	public Object asset { get; protected set; }
 }

@@ -14,12 +14,10 @@ public static partial class Engine
 	public static SystemLanguage Language;
 	public static bool Offline;
 	public static bool QuitRequested { get; internal set; }
-	public static float Time => time;
 
 	internal const float Dt = 1f / 30f;
 	internal static float time;
 	internal static int frame;
-	internal static string loadedLevel = "";
 	internal static readonly List<GameObject> objects = new();
 	internal static readonly List<Component> components = new();
 	internal static readonly List<Action> later = new();   // run at the start of the next frame
@@ -81,7 +79,6 @@ public static partial class Engine
 			foreach (var g in objects.ToArray())
 				if (!g.destroyed && (object)g.transform.parentT == null && !g.dontDestroy && !g.assetMark) DestroyNow(g);
 			Compact();
-			loadedLevel = l.Key;
 			try { scenes[l.Key](); } catch (Exception e) { Debug.LogException(e); }
 			l.Value.SetDone();
 		}
@@ -103,7 +100,7 @@ public static partial class Engine
 		foreach (var co in coroutines) co.done = true;
 		objects.Clear(); components.Clear(); later.Clear(); audio.Clear(); destroys.Clear(); scenes.Clear(); factories.Clear();
 		loads.Clear(); assets.Clear(); coroutines.Clear(); eof.Clear(); held.Clear(); pressed.Clear(); down.Clear(); up.Clear();
-		hold = 0; time = 0f; frame = 0; loadedLevel = ""; QuitRequested = false;
+		hold = 0; time = 0f; frame = 0; QuitRequested = false;
 		PlayerPrefs.Drop();
 		LoadSettings();
 	}

@@ -14,7 +14,6 @@ public sealed class GameObject : Object
 	internal bool active = true, assetMark, dontDestroy;
 	readonly RectTransform tr = new RectTransform();
 
-	public GameObject() : this("New Game Object") { }
 	public GameObject(string name)
 	{
 		this.name = name;
@@ -68,7 +67,6 @@ public sealed class GameObject : Object
 		return list;
 	}
 
-	public void SendMessage(string methodName) => Engine.Send(this, methodName, null, SendMessageOptions.RequireReceiver);
 	public void SendMessage(string methodName, object value) => Engine.Send(this, methodName, value, SendMessageOptions.RequireReceiver);
 	public void SendMessage(string methodName, object value, SendMessageOptions options) => Engine.Send(this, methodName, value, options);
 
@@ -101,10 +99,6 @@ public class Component : Object
 	public T[] GetComponents<T>() => go.GetComponents<T>();
 	public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
 	public T[] GetComponentsInChildren<T>() => go.GetComponentsInChildren<T>();
-	public T[] GetComponentsInChildren<T>(bool includeInactive) => go.GetComponentsInChildren<T>(includeInactive);
-	public void SendMessage(string methodName) => go.SendMessage(methodName);
-	public void SendMessage(string methodName, object value) => go.SendMessage(methodName, value);
-	public void SendMessage(string methodName, object value, SendMessageOptions options) => go.SendMessage(methodName, value, options);
 }
 
 public class Behaviour : Component
@@ -124,8 +118,5 @@ public class MonoBehaviour : Behaviour
 	internal readonly List<Coroutine> routines = new();
 
 	public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
-	public void StopCoroutine(Coroutine routine) { if (routine != null && routine.owner == this) Engine.Finish(routine); }
-	public void StopCoroutine(IEnumerator routine) { foreach (var co in routines.Where(c => c.stack.Last() == routine).ToArray()) Engine.Finish(co); }
 	public void StopAllCoroutines() { foreach (var co in routines.ToArray()) Engine.Finish(co); }
-	public static void print(object message) => Debug.Log(message);
 }

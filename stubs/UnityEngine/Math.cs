@@ -14,14 +14,11 @@ public struct Vector2
 	public float magnitude => (float)Math.Sqrt(x * x + y * y);
 	public static Vector2 operator +(Vector2 a, Vector2 b) => new(a.x + b.x, a.y + b.y);
 	public static Vector2 operator -(Vector2 a, Vector2 b) => new(a.x - b.x, a.y - b.y);
-	public static Vector2 operator -(Vector2 a) => new(-a.x, -a.y);
 	public static Vector2 operator *(Vector2 a, float d) => new(a.x * d, a.y * d);
 	public static bool operator ==(Vector2 a, Vector2 b) => (a - b).magnitude < 1E-05f;
 	public static bool operator !=(Vector2 a, Vector2 b) => !(a == b);
 	public static implicit operator Vector3(Vector2 v) => new(v.x, v.y, 0);
-	public static implicit operator Vector2(Vector3 v) => new(v.x, v.y);
 	public static Vector2 Scale(Vector2 a, Vector2 b) => new(a.x * b.x, a.y * b.y);
-	public static Vector2 Lerp(Vector2 a, Vector2 b, float t) => a + (b - a) * Mathf.Clamp01(t);
 	public override bool Equals(object o) => o is Vector2 && this == (Vector2)o;
 	public override int GetHashCode() => x.GetHashCode() ^ y.GetHashCode() << 2;
 	public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1})", x, y);
@@ -34,17 +31,13 @@ public struct Vector3
 	public Vector3(float x, float y) : this(x, y, 0) { }
 	public static Vector3 zero => new(0, 0, 0);
 	public static Vector3 one => new(1, 1, 1);
-	public static Vector3 up => new(0, 1, 0);
 	public static Vector3 down => new(0, -1, 0);
 	public float magnitude => (float)Math.Sqrt(x * x + y * y + z * z);
 	public static Vector3 operator +(Vector3 a, Vector3 b) => new(a.x + b.x, a.y + b.y, a.z + b.z);
 	public static Vector3 operator -(Vector3 a, Vector3 b) => new(a.x - b.x, a.y - b.y, a.z - b.z);
-	public static Vector3 operator -(Vector3 a) => new(-a.x, -a.y, -a.z);
 	public static Vector3 operator *(Vector3 a, float d) => new(a.x * d, a.y * d, a.z * d);
-	public static Vector3 operator *(float d, Vector3 a) => a * d;
 	public static bool operator ==(Vector3 a, Vector3 b) => (a - b).magnitude < 1E-05f;
 	public static bool operator !=(Vector3 a, Vector3 b) => !(a == b);
-	public static Vector3 Scale(Vector3 a, Vector3 b) => new(a.x * b.x, a.y * b.y, a.z * b.z);
 	public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => a + (b - a) * Mathf.Clamp01(t);
 	public override bool Equals(object o) => o is Vector3 && this == (Vector3)o;
 	public override int GetHashCode() => x.GetHashCode() ^ y.GetHashCode() << 2 ^ z.GetHashCode() >> 2;
@@ -109,7 +102,6 @@ public struct Color32
 	public Color32(byte r, byte g, byte b, byte a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 	static byte B(float f) => (byte)Math.Round(Mathf.Clamp01(f) * 255f);
 	public static implicit operator Color32(Color c) => new(B(c.r), B(c.g), B(c.b), B(c.a));
-	public static implicit operator Color(Color32 c) => new(c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f);
 }
 
 public struct Rect
@@ -123,19 +115,13 @@ public struct Rect
 
 public static class Mathf
 {
-	public const float PI = (float)Math.PI, Deg2Rad = PI / 180f, Rad2Deg = 180f / PI;
+	public const float PI = (float)Math.PI;
 	public static float Sin(float f) => (float)Math.Sin(f);
 	public static float Cos(float f) => (float)Math.Cos(f);
 	public static float Abs(float f) => Math.Abs(f);
-	public static float Min(float a, float b) => a < b ? a : b;
-	public static float Max(float a, float b) => a > b ? a : b;
-	public static int Min(int a, int b) => a < b ? a : b;
-	public static int Max(int a, int b) => a > b ? a : b;
 	public static float Clamp(float v, float min, float max) => v < min ? min : v > max ? max : v;
-	public static int Clamp(int v, int min, int max) => v < min ? min : v > max ? max : v;
 	public static float Clamp01(float v) => Clamp(v, 0f, 1f);
 	public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
-	public static int RoundToInt(float f) => (int)Math.Round(f);
 }
 
 public static class Random

@@ -28,10 +28,8 @@ public class Object
 	public static bool operator !=(Object x, Object y) => !(x == y);
 
 	public static void Destroy(Object obj) => Engine.ScheduleDestroy(obj, 0f);
-	public static void Destroy(Object obj, float t) => Engine.ScheduleDestroy(obj, t);
 	public static void DestroyObject(Object obj) => Engine.ScheduleDestroy(obj, 0f);
 	public static void DestroyObject(Object obj, float t) => Engine.ScheduleDestroy(obj, t);
-	public static void DestroyImmediate(Object obj) { if (!IsNull(obj)) Engine.DestroyNow(obj); }
 
 	public static void DontDestroyOnLoad(Object target)
 	{
@@ -64,13 +62,12 @@ public class ScriptableObject : Object
 		Engine.Call(o, "OnEnable");
 		return o;
 	}
-	public static T CreateInstance<T>() where T : ScriptableObject => (T)CreateInstance(typeof(T));
 }
 
 public abstract class PropertyAttribute : Attribute { }
 [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
 [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
-public class HeaderAttribute : PropertyAttribute { public readonly string header; public HeaderAttribute(string header) => this.header = header; }
+public class HeaderAttribute : PropertyAttribute { public HeaderAttribute(string header) { } }
 public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string menuName) { } }
 
 public static class Debug

@@ -29,16 +29,13 @@ public static class PlayerPrefs
 	static string Get(string key, string type) { string[] v; return Prefs.TryGetValue(key, out v) && v[0] == type ? v[1] : null; }
 	static void Set(string key, string type, string value) { Prefs[key] = new[] { type, value }; Save(); }
 
-	public static int GetInt(string key) { return GetInt(key, 0); }
 	public static int GetInt(string key, int defaultValue) { var v = Get(key, "i"); return v == null ? defaultValue : int.Parse(v, CultureInfo.InvariantCulture); }
 	public static void SetInt(string key, int value) { Set(key, "i", value.ToString(CultureInfo.InvariantCulture)); }
-	public static float GetFloat(string key) { return GetFloat(key, 0f); }
 	public static float GetFloat(string key, float defaultValue) { var v = Get(key, "f"); return v == null ? defaultValue : float.Parse(v, CultureInfo.InvariantCulture); }
 	public static void SetFloat(string key, float value) { Set(key, "f", value.ToString("R", CultureInfo.InvariantCulture)); }
 	public static string GetString(string key) { return GetString(key, ""); }
 	public static string GetString(string key, string defaultValue) { return Get(key, "s") ?? defaultValue; }
 	public static void SetString(string key, string value) { Set(key, "s", value ?? ""); }
-	public static bool HasKey(string key) { return Prefs.ContainsKey(key); }
 	public static void DeleteKey(string key) { if (Prefs.Remove(key)) Save(); }
 	public static void DeleteAll() { Prefs.Clear(); Save(); }
 }

@@ -9,7 +9,6 @@ namespace UnityEngine;
 
 public static class Resources
 {
-	public static Object Load(string path) => Load(path, typeof(Object));
 	public static Object Load(string path, Type systemTypeInstance) => Engine.Blank(systemTypeInstance, path);
 	public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
 	public static ResourceRequest LoadAsync<T>(string path) where T : Object => LoadAsync(path, typeof(T));
@@ -32,7 +31,6 @@ public class AssetBundle : Object
 		return r;
 	}
 	public virtual T[] LoadAllAssets<T>() where T : Object => new T[0];
-	public virtual void Unload(bool unloadAllLoadedObjects) { }
 }
 
 public static partial class Engine

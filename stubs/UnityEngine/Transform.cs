@@ -23,11 +23,10 @@ public class Transform : Component, IEnumerable
 		set => lp = (object)parentT == null ? value : value - parentT.position;
 	}
 
-	public Transform parent { get => parentT; set => SetParent(value); }
+	public Transform parent => parentT;
 	public Transform root => (object)parentT == null ? this : parentT.root;
 	public int childCount => children.Count;
 	public Transform GetChild(int index) => children[index];
-	public void SetAsLastSibling() { if ((object)parentT != null) { parentT.children.Remove(this); parentT.children.Add(this); } }
 
 	public void SetParent(Transform parent) => SetParent(parent, true);
 	public void SetParent(Transform parent, bool worldPositionStays)
@@ -41,24 +40,16 @@ public class Transform : Component, IEnumerable
 		Engine.SyncTree(go);
 	}
 
-	public Transform Find(string name)
-	{
-		Transform t = this;
-		foreach (var part in name.Split('/')) if ((object)(t = t.children.Find(c => c.go.name == part)) == null) return null;
-		return t;
-	}
-
 	// Over a copy, so children may be destroyed or moved while iterating.
 	public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
 }
 
 public sealed class RectTransform : Transform
 {
-	internal Vector2 size = new(100f, 100f), piv = new(0.5f, 0.5f), amin = new(0.5f, 0.5f), amax = new(0.5f, 0.5f);
+	internal Vector2 size = new(100f, 100f), piv = new(0.5f, 0.5f), amax = new(0.5f, 0.5f);
 
 	public Vector2 sizeDelta { get => size; set => size = value; }
 	public Vector2 pivot { get => piv; set => piv = value; }
-	public Vector2 anchorMin { get => amin; set => amin = value; }
 	public Vector2 anchorMax { get => amax; set => amax = value; }
 	public Vector2 anchoredPosition { get => new(lp.x, lp.y); set => lp = new Vector3(value.x, value.y, lp.z); }
 	public Rect rect => new(-size.x * piv.x, -size.y * piv.y, size.x, size.y);
@@ -73,5 +64,5 @@ public sealed class RectTransform : Transform
 		set { var d = value - offsetMax; size += d; anchoredPosition += Vector2.Scale(d, piv); }
 	}
 
-	internal void CopyFrom(RectTransform o) { lp = o.lp; ls = o.ls; lr = o.lr; size = o.size; piv = o.piv; amin = o.amin; amax = o.amax; }
+	internal void CopyFrom(RectTransform o) { lp = o.lp; ls = o.ls; lr = o.lr; size = o.size; piv = o.piv; amax = o.amax; }
 }

@@ -12,8 +12,6 @@ namespace UnityEngine.Events
 	{
 		readonly List<UnityAction> calls = new();
 		public void AddListener(UnityAction call) => calls.Add(call);
-		public void RemoveListener(UnityAction call) => calls.Remove(call);
-		public void RemoveAllListeners() => calls.Clear();
 		public void Invoke() { foreach (var c in calls.ToArray()) c(); }
 	}
 
@@ -21,8 +19,6 @@ namespace UnityEngine.Events
 	{
 		readonly List<UnityAction<T0>> calls = new();
 		public void AddListener(UnityAction<T0> call) => calls.Add(call);
-		public void RemoveListener(UnityAction<T0> call) => calls.Remove(call);
-		public void RemoveAllListeners() => calls.Clear();
 		public void Invoke(T0 arg0) { foreach (var c in calls.ToArray()) c(arg0); }
 	}
 }
@@ -33,7 +29,6 @@ namespace UnityEngine.EventSystems
 	{
 		protected virtual void Awake() { }
 		protected virtual void OnEnable() { }
-		protected virtual void OnDisable() { }
 		public virtual bool IsActive() => isActiveAndEnabled;
 	}
 
@@ -65,11 +60,7 @@ namespace UnityEngine.UI
 		public float fillAmount { get => m_FillAmount; set => m_FillAmount = Mathf.Clamp01(value); }
 	}
 
-	public class RawImage : MaskableGraphic
-	{
-		[SerializeField] Texture m_Texture;
-		public Texture texture { get => m_Texture; set => m_Texture = value; }
-	}
+	public class RawImage : MaskableGraphic { }
 
 	public class Text : MaskableGraphic
 	{
@@ -80,7 +71,7 @@ namespace UnityEngine.UI
 	public class Selectable : UIBehaviour
 	{
 		[SerializeField] bool m_Interactable = true;
-		public bool interactable { get => m_Interactable; set => m_Interactable = value; }
+		public bool interactable => m_Interactable;
 	}
 
 	public class Button : Selectable
@@ -108,7 +99,7 @@ namespace UnityEngine.UI
 	public class ScrollRect : UIBehaviour
 	{
 		[SerializeField] Scrollbar m_VerticalScrollbar;
-		public Scrollbar verticalScrollbar { get => m_VerticalScrollbar; set => m_VerticalScrollbar = value; }
+		public Scrollbar verticalScrollbar => m_VerticalScrollbar;
 		public Vector2 velocity { get; set; }
 		public virtual void OnBeginDrag(PointerEventData eventData) { }
 		public virtual void OnEndDrag(PointerEventData eventData) => velocity = Vector2.zero;
@@ -139,7 +130,7 @@ namespace UnityEngine.UI
 		[SerializeField] Color m_EffectColor = new Color(0f, 0f, 0f, 0.5f);
 		[SerializeField] Vector2 m_EffectDistance = new(1f, -1f);
 		public Color effectColor { get => m_EffectColor; set => m_EffectColor = value; }
-		public Vector2 effectDistance { get => m_EffectDistance; set => m_EffectDistance = value; }
+		public Vector2 effectDistance => m_EffectDistance;
 
 		// As in Unity: the vertices in [start, end) are copied to the end; the originals move by (x, y) and take the colour.
 		protected void ApplyShadow(List<UIVertex> verts, Color32 color, int start, int end, float x, float y)

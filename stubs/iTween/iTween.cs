@@ -154,12 +154,9 @@ public class iTween : MonoBehaviour
         if (args.ContainsKey("onupdate")) Send("onupdate", null);
     }
 
-    // ValueTo: float (numbers of any kind), Vector2, Vector3 or Color, as given in "from" and "to".
+    // ValueTo: a float (numbers of any kind), as given in "from" and "to".
     object Value(float t)
     {
-        if (fromValue is Vector3) return Vector3.Lerp((Vector3)fromValue, (Vector3)toValue, t);
-        if (fromValue is Vector2) return Vector2.Lerp((Vector2)fromValue, (Vector2)toValue, t);
-        if (fromValue is Color) return Color.Lerp((Color)fromValue, (Color)toValue, t);
         return Mathf.Lerp(Number(fromValue), Number(toValue), t);
     }
 
