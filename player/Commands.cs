@@ -227,6 +227,8 @@ public static class Commands
                     + (Live(buttons[0]) ? "disabled" : "not on screen") + ": nothing happens");
                 return;
             }
+            var graphic = component.GetComponent<Graphic>();   // a hidden image takes no finger (a tapped heart)
+            if (graphic != null && !graphic.enabled) { Console.WriteLine(component.GetType().Name + "." + methods[0].Name + ": its " + graphic.GetType().Name + " is hidden: nothing happens"); return; }
         }
         Exception why = null;
         foreach (var m in methods.OrderBy(m => m.GetParameters().Length))
