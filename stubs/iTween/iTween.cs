@@ -209,7 +209,6 @@ public class iTween : MonoBehaviour
         if (string.IsNullOrEmpty(method)) return;
         var target = args[key + "target"] as GameObject;
         if (target == null) target = gameObject;
-        if (value == null) target.SendMessage(method, SendMessageOptions.DontRequireReceiver);
-        else target.SendMessage(method, value, SendMessageOptions.DontRequireReceiver);
+        target.SendMessage(method, value, SendMessageOptions.DontRequireReceiver);
     }
 }
