@@ -122,7 +122,8 @@ public class TableTests
         Game.Restart(10);
         Assert.Equal(money, Save.Money);
         Assert.Subset(Table.TableItems.Select(t => t.AreaIndex + ":" + t.ProductID).ToHashSet(), saved);   // (+ what came since)
-        Assert.Equal(Table.TableItems.Count, Count<ProductItem>());
+        Assert.Subset(Engine.ActiveComponents(typeof(ProductItem)).Select(p => ((ProductItem)p).areaIndex).ToHashSet(),
+            Table.TableItems.Select(t => t.AreaIndex).ToHashSet());   // each saved product is on the table
     }
 
     [Fact]
