@@ -2,24 +2,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public abstract class ISN_Singleton<T> : MonoBehaviour where T : MonoBehaviour
-{
-    static T instance;
-
-    public static T Instance
-    {
-        get
-        {
-            if (instance == null)
-            {
-                var go = new GameObject(typeof(T).Name);
-                DontDestroyOnLoad(go);
-                instance = go.AddComponent<T>();
-            }
-            return instance;
-        }
-    }
-}
+public abstract class ISN_Singleton<T> : SA_Singleton<T> where T : MonoBehaviour { }
 
 public class ISN_Error
 {
