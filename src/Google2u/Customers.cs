@@ -24,7 +24,7 @@ namespace Google2u{
       Rows.Add(new CustomersRow( "ID_6", "6", "金持ちの西園寺", "お金に糸目をつけない資産家。シャンパンやドンペリを次々に注文する。", "customer_06", "4", "9,10,11,16,17", "true"));
       Rows.Add(new CustomersRow( "ID_7", "7", "医者の高橋", "忙しい合間に訪れる外科医。チーズをつまみにワインを楽しむ。", "customer_07", "3", "6,7,8,16", "true"));
       Rows.Add(new CustomersRow( "ID_8", "8", "社長の伊藤", "若くして会社を興した社長。景気よく高いお酒を注文する。", "customer_08", "4", "10,11,15,17", "true"));
-      Rows.Add(new CustomersRow( "ID_9", "9", "常連の梶田", "電話一本で駆けつけてくれる頼れる常連さん。来店するとテーブルが一気に賑やかになる。", "customer_09", "1", "1,2,3,4,5,6,7,8,9,10,11,12,13,14,15,16,17", "false"));
+      Rows.Add(new CustomersRow( "ID_9", "9", "常連の大森", "電話一本で駆けつけてくれる頼れる常連さん。来店するとテーブルが一気に賑やかになる。", "customer_09", "1", "1,2,3,4,5,6,7,8,9,10,11,12,13,14,15,16,17", "false"));
     }
     private class NestedCustomers
     {

@@ -126,9 +126,9 @@ namespace Google2u{
       Rows.Add(new LanguagesRow( "GoodsArrived", "NEW 入荷", "New arrival", "New arrival", "New arrival"));
       Rows.Add(new LanguagesRow( "GoodsArriving", "入荷しました！", "Stocked!", "Stocked!", "Stocked!"));
       Rows.Add(new LanguagesRow( "HitHeartRepeatedly", "ハートボタンを連打しよう！", "Tap the heart button again and again!", "Tap the heart button again and again!", "Tap the heart button again and again!"));
-      Rows.Add(new LanguagesRow( "KajitaCalling", "梶田様を呼びますか？", "Call Mr. Kajita?", "Call Mr. Kajita?", "Call Mr. Kajita?"));
-      Rows.Add(new LanguagesRow( "KajitaCallingDiamond", "ダイヤを1個使って梶田様を呼びますか？", "Use 1 diamond to call Mr. Kajita?", "Use 1 diamond to call Mr. Kajita?", "Use 1 diamond to call Mr. Kajita?"));
-      Rows.Add(new LanguagesRow( "KajitaComming", "オーナー、梶田様がいらっしゃいました！", "Boss, Mr. Kajita has arrived!", "Boss, Mr. Kajita has arrived!", "Boss, Mr. Kajita has arrived!"));
+      Rows.Add(new LanguagesRow( "KajitaCalling", "大森様を呼びますか？", "Call Mr. Omori?", "Call Mr. Omori?", "Call Mr. Omori?"));
+      Rows.Add(new LanguagesRow( "KajitaCallingDiamond", "ダイヤを1個使って大森様を呼びますか？", "Use 1 diamond to call Mr. Omori?", "Use 1 diamond to call Mr. Omori?", "Use 1 diamond to call Mr. Omori?"));
+      Rows.Add(new LanguagesRow( "KajitaComming", "オーナー、大森様がいらっしゃいました！", "Boss, Mr. Omori has arrived!", "Boss, Mr. Omori has arrived!", "Boss, Mr. Omori has arrived!"));
       Rows.Add(new LanguagesRow( "LikeMenu", "好きなメニュー", "Favorite menu", "Favorite menu", "Favorite menu"));
       Rows.Add(new LanguagesRow( "MessageBossToWaiter1", "<name>さん、素敵なお店をありがとう！これからもいっぱいがんばるね！", "<name>, thank you for this wonderful club! I'll keep doing my best!", "<name>, thank you for this wonderful club! I'll keep doing my best!", "<name>, thank you for this wonderful club! I'll keep doing my best!"));
       Rows.Add(new LanguagesRow( "MessageShopRemodeled", "お店の改装が完了しました！", "The club has been remodeled!", "The club has been remodeled!", "The club has been remodeled!"));
