@@ -86,26 +86,34 @@ public static class Commands
 
     // ---- screen: the renderer's stand-in
 
-    /// <summary>Every active, enabled Text with a non-empty text, in hierarchy order: "name: text".</summary>
+    /// <summary>Every active, enabled Text and InputField with a non-empty text under an active Canvas, in hierarchy order: "name: text".</summary>
     static void Screen()
     {
-        var texts = Engine.ActiveComponents(typeof(Text)).Cast<Text>().Where(t => t.enabled && !string.IsNullOrEmpty(t.text)).ToList();
+        var shown = Engine.ActiveComponents(typeof(Text)).Cast<Text>().Where(t => t.enabled).Select(t => new { c = (Component)t, text = t.text })
+            .Concat(Engine.ActiveComponents(typeof(InputField)).Cast<InputField>().Where(f => f.enabled).Select(f => new { c = (Component)f, text = f.text }))
+            .Where(s => !string.IsNullOrEmpty(s.text) && OnCanvas(s.c.transform)).ToList();
         var roots = new List<Transform>();
-        foreach (var c in Engine.ActiveComponents(typeof(Transform)).Concat(texts))
+        foreach (var c in Engine.ActiveComponents(typeof(Transform)))
         {
             var root = c.transform.root;
             if (!roots.Contains(root)) roots.Add(root);
         }
         var lines = new List<string>();
-        var byObject = texts.ToLookup(t => t.gameObject);
+        var byObject = shown.ToLookup(s => s.c.gameObject, s => s.text);
         foreach (var root in roots) Visit(root, byObject, lines);
         foreach (var l in lines) Console.WriteLine(l);
         if (lines.Count == 0) Console.WriteLine("(no text on screen)");
     }
 
-    static void Visit(Transform t, ILookup<GameObject, Text> texts, List<string> lines)
+    static bool OnCanvas(Transform t)
     {
-        foreach (var text in texts[t.gameObject]) lines.Add(t.gameObject.name + ": " + text.text.Replace("\r", "").Replace("\n", "\\n"));
+        for (; t != null; t = t.parent) if (t.GetComponent<Canvas>() != null && t.GetComponent<Canvas>().enabled) return true;
+        return false;
+    }
+
+    static void Visit(Transform t, ILookup<GameObject, string> texts, List<string> lines)
+    {
+        foreach (var text in texts[t.gameObject]) lines.Add(t.gameObject.name + ": " + text.Replace("\r", "").Replace("\n", "\\n"));
         for (int i = 0; i < t.childCount; i++) Visit(t.GetChild(i), texts, lines);
     }
 
@@ -126,7 +134,8 @@ public static class Commands
         var args = Split(rest);
         if (args.Count == 0) { Console.WriteLine("usage: tap <Type|Type#N|Type@Name>.<member path> [args]"); return; }
         Type type; object target; string path;
-        Resolve(args[0], out type, out target, out path);
+        string spec = args[0];
+        Resolve(spec, out type, out target, out path);
         args.RemoveAt(0);
 
         // walk the path to the last member; a method there is called, anything else is pressed
@@ -141,8 +150,19 @@ public static class Commands
         }
         var last = segments[segments.Length - 1];
         var methods = Methods(ownerType, last);
-        if (methods.Count > 0) { Call(owner, methods, args, target, type); return; }
-        Press(Member(owner, ownerType, last, path), path);
+        // a finger reaches only the game's own components on screen, as its scenes wire them: no static code, no stand-in
+        bool reached = owner is Component && target != null && ownerType.Assembly == typeof(GameLogic).Assembly;
+        string refused = spec + ": no finger reaches it (only the game's own components on screen take taps)";
+        if (methods.Count > 0)
+        {
+            methods.RemoveAll(m => m.IsStatic);
+            if (!reached || methods.Count == 0) throw new CommandError(refused);
+            Call(owner, methods, args, target, type);
+            return;
+        }
+        var value = Member(owner, ownerType, last, path);
+        if (!reached && (value is GameObject || value is Component)) throw new CommandError(refused);
+        Press(value, path);
     }
 
     /// <summary>Type (first active), Type#N (N-th active from 0) or Type@Name (the active one on the object so named).</summary>
@@ -227,6 +247,10 @@ public static class Commands
                     + (Live(buttons[0]) ? "disabled" : "not on screen") + ": nothing happens");
                 return;
             }
+            string need;   // the scene gave it an EventTrigger, and the game has taken it away (a product already tapped)
+            if (Scenes.Needs.TryGetValue(component.GetType().Name, out need) && need.Contains("+EventTrigger")
+                && component.GetComponentInChildren<UnityEngine.EventSystems.EventTrigger>() == null)
+            { Console.WriteLine(component.GetType().Name + "." + methods[0].Name + ": its EventTrigger is gone: nothing happens"); return; }
             var graphic = component.GetComponent<Graphic>();   // a hidden image takes no finger (a tapped heart)
             if (graphic != null && !graphic.enabled) { Console.WriteLine(component.GetType().Name + "." + methods[0].Name + ": its " + graphic.GetType().Name + " is hidden: nothing happens"); return; }
         }

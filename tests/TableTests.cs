@@ -52,7 +52,8 @@ public class TableTests
 
         var item = (ProductItem)Engine.ActiveComponents(typeof(ProductItem))[0];
         long money = Save.Money + item.product.GetCurrentSellingPrice();
-        Game.Run("tap ProductItem.PointerExitProduct");
+        var output = Game.Run("tap ProductItem.PointerExitProduct", "tap ProductItem.PointerExitProduct");   // the same one, in its pop-up
+        Assert.Contains("its EventTrigger is gone: nothing happens", output);
         Assert.Equal(money, Save.Money);
         Assert.Equal(money.ToString("#,0") + "円", Game.Find<Header>().txtMoney.text);
         Assert.DoesNotContain(Table.TableItems, t => t.AreaIndex == item.areaIndex);
@@ -152,9 +153,6 @@ public class TableTests
     {
         Start();
         var game = GameLogic.Instance();
-        Game.Run("tap GameLogic.OnClickDebugButton 0");
-        Assert.False(game.debugPanel.activeSelf);
-
         Game.Run("tap GameLogic.OnClickDebugButton 1");
         Assert.Equal(TableSize, Table.TableItems.Count);
 
@@ -177,6 +175,11 @@ public class TableTests
         Assert.Equal(0, Save.Money);
         Assert.Equal(TutorialManager.Scene.Introduction, TutorialManager.GetScene());
         Assert.NotNull(Game.Find<IntroLogic>());
+
+        Start();
+        Game.Run("tap GameLogic.OnClickDebugButton 0");
+        Assert.False(GameLogic.Instance().debugPanel.activeSelf);
+        Assert.Contains("not on screen: nothing happens", Game.Run("tap GameLogic.OnClickDebugButton 1"));   // a closed panel takes no taps
     }
 
     // ---- rules

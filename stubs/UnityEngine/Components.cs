@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: assets (Texture, Sprite, AudioClip) and plain components (audio, camera, animator, particles, renderer).
+// Stand-in for the Unity engine: assets (Texture, Sprite, AudioClip) and plain components (audio, camera, animator, canvas, particles, renderer).
 using System;
 
 namespace UnityEngine;
@@ -71,6 +71,8 @@ public class Camera : Behaviour
 }
 
 public class Animator : Behaviour { }
+
+public sealed class Canvas : Behaviour { }   // the start's UI roots carry one: the screen shows only what lies under an active Canvas
 
 public class ParticleSystem : Component
 {
