@@ -67,8 +67,7 @@ static class Statics
                 for (var b = t.BaseType; b != null; b = b.BaseType) if (b.IsConstructedGenericType) types.Add(b);
             }
         }
-        // a plug-in stand-in's public static value (e.g. the store's Paid) is a switch the host sets: kept
         return types.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-            .Where(f => !f.IsLiteral && !(f.IsPublic && f.FieldType.IsValueType && f.DeclaringType.Assembly != game));
+            .Where(f => !f.IsLiteral);
     }
 }

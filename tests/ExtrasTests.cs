@@ -43,10 +43,12 @@ public class ExtrasTests
         Assert.Equal(dia, Save.Dia);
         Assert.Empty(Live<DefaultDialog>());
 
-        AndroidInAppPurchaseManager.Paid = true;
-        try { output = Game.Run("tap DiaItemRow#2.OnClickDone", "wait 2"); }
-        finally { AndroidInAppPurchaseManager.Paid = false; }
-        Assert.Contains("[store] consume dias.pack.003", output);
+        // paid, played by the test alone: the store holds the item as bought and answers the purchase itself
+        var bought = new GooglePurchaseTemplate { SKU = "dias.pack.003" };
+        AndroidInAppPurchaseManager.Instance.Inventory.Purchases.Add(bought);
+        AndroidInAppPurchaseManager.ActionProductPurchased(new BillingResult(0, "OK", bought));
+        Game.Run("wait 2");
+        Assert.Empty(AndroidInAppPurchaseManager.Instance.Inventory.Purchases);   // the game consumed it
         Assert.Equal(dia + 55, Save.Dia);
         Assert.Contains("55", Live<DefaultDialog>().Single().txtTitle.text);
         Assert.Contains("55", Game.Find<DiaItems>().txtDiaValue.text);

@@ -1,4 +1,4 @@
-// Stand-in for Stan's Assets Android Native plug-in (Google Play billing): a store that sells nothing unless a test says paid.
+// Stand-in for Stan's Assets Android Native plug-in (Google Play billing): a store that sells nothing: every purchase is cancelled.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -39,21 +39,17 @@ public class GoogleProductTemplate
 public class AndroidInventory
 {
     public List<GoogleProductTemplate> Products { get; } = new List<GoogleProductTemplate>();
+    public List<GooglePurchaseTemplate> Purchases { get; } = new List<GooglePurchaseTemplate>();   // bought and not yet consumed
 }
 
 public class AndroidInAppPurchaseManager : SA_Singleton<AndroidInAppPurchaseManager>
 {
-    // Only tests may set this: true makes Purchase succeed as if paid. The game and the start never touch it.
-    public static bool Paid;
-
     public static Action<BillingResult> ActionProductPurchased = delegate { };
     public static Action<BillingResult> ActionProductConsumed = delegate { };
     public static Action<BillingResult> ActionBillingSetupFinished = delegate { };
     public static Action<BillingResult> ActionRetrieveProducsFinished = delegate { };
 
     public AndroidInventory Inventory { get; private set; } = new AndroidInventory();
-
-    static int orders;
 
     // Every answer comes a frame later, as from the store's service.
     public void LoadStore()
@@ -71,21 +67,22 @@ public class AndroidInAppPurchaseManager : SA_Singleton<AndroidInAppPurchaseMana
 
     public void Purchase(string SKU)
     {
-        Console.WriteLine("[store] purchase " + SKU + (Paid ? " paid" : " unpaid"));
-        if (!Paid)
-        {
-            Answer(() => ActionProductPurchased, new BillingResult(1, "User canceled.", new GooglePurchaseTemplate { SKU = SKU }));
-            return;
-        }
-        var order = "GPA.0000-0000-0000-" + (++orders).ToString("D5");
-        var json = JsonSerializer.Serialize(new Dictionary<string, object> { { "orderId", order }, { "productId", SKU }, { "purchaseState", 0 } });
-        Answer(() => ActionProductPurchased, new BillingResult(0, "OK", new GooglePurchaseTemplate { SKU = SKU, orderId = order, originalJson = json }));
+        Console.WriteLine("[store] purchase " + SKU + " unpaid");
+        Answer(() => ActionProductPurchased, new BillingResult(1, "User canceled.", new GooglePurchaseTemplate { SKU = SKU }));
     }
 
+    // Only an item the store holds as bought is consumed; anything else is not owned.
     public void Consume(string SKU)
     {
-        Console.WriteLine("[store] consume " + SKU);
-        Answer(() => ActionProductConsumed, new BillingResult(0, "OK", new GooglePurchaseTemplate { SKU = SKU }));
+        var bought = Inventory.Purchases.Find(p => p.SKU == SKU);
+        Console.WriteLine("[store] consume " + SKU + (bought == null ? " not owned" : ""));
+        if (bought == null)
+        {
+            Answer(() => ActionProductConsumed, new BillingResult(8, "Item not owned.", new GooglePurchaseTemplate { SKU = SKU }));
+            return;
+        }
+        Inventory.Purchases.Remove(bought);
+        Answer(() => ActionProductConsumed, new BillingResult(0, "OK", bought));
     }
 
     // The handler list is read when the answer is given, so handlers added right after the call still hear it.
@@ -126,11 +123,11 @@ public static class AndroidSocialGate
 {
     public static void StartShareIntent(string caption, string message, string packageNamePattern = "")
     {
-        Console.WriteLine("[share] " + caption + " " + message);
+        Console.WriteLine("[share] to " + packageNamePattern + ": " + caption + " " + message);
     }
 
     public static void StartShareIntent(string caption, string message, Texture2D texture, string packageNamePattern = "")
     {
-        Console.WriteLine("[share] " + caption + " " + message);
+        Console.WriteLine("[share] to " + packageNamePattern + " with an image: " + caption + " " + message);
     }
 }
