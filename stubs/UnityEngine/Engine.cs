@@ -18,6 +18,7 @@ public static partial class Engine
 	internal const float Dt = 1f / 30f;
 	internal static float time;
 	internal static int frame;
+	static bool paused;
 	internal static readonly List<GameObject> objects = new();
 	internal static readonly List<Component> components = new();
 	internal static readonly List<Action> later = new();   // run at the start of the next frame
@@ -49,12 +50,13 @@ public static partial class Engine
 	public static void RegisterScene(string name, Action build) => scenes[name] = build;
 	public static void MarkAsset(GameObject go) { go.assetMark = true; SyncTree(go); }
 	public static void PressKey(KeyCode key) => pressed.Add(key);
-	public static void Pause(bool paused) => Broadcast("OnApplicationPause", paused);
+	public static void Pause(bool paused) { Engine.paused = paused; Broadcast("OnApplicationPause", paused); }   // a paused app runs no frames
 	public static void Quit() => Broadcast("OnApplicationQuit");
 	public static void Run(float seconds) { for (int i = (int)Math.Ceiling(seconds / Dt - 1e-3); i > 0; i--) Frame(); }
 
 	public static void Frame()
 	{
+		if (paused) return;
 		up = down; down = pressed; pressed = new HashSet<KeyCode>();
 		var now = later.ToArray(); later.Clear();
 		foreach (var a in now) a();
@@ -100,7 +102,7 @@ public static partial class Engine
 		foreach (var co in coroutines) co.done = true;
 		objects.Clear(); components.Clear(); later.Clear(); audio.Clear(); destroys.Clear(); scenes.Clear(); factories.Clear();
 		loads.Clear(); assets.Clear(); coroutines.Clear(); eof.Clear(); held.Clear(); pressed.Clear(); down.Clear(); up.Clear();
-		hold = 0; time = 0f; frame = 0; QuitRequested = false;
+		hold = 0; time = 0f; frame = 0; QuitRequested = paused = false;
 		PlayerPrefs.Drop();
 		LoadSettings();
 	}
