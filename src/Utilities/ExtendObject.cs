@@ -178,7 +178,7 @@ namespace Utilities
         #region WebView
 
         /// <summary>
-        /// 画面(area)上の位置とサイズからWebViewのインセットを求める
+        /// 画面(area)上の位置とサイズからWebViewのインセットを求めて設定する
         /// top: areaの上端からの距離 / bottom: 下端の最低余白 / size: WebViewの幅と高さ
         /// </summary>
         /// <param name="webView"></param>
@@ -186,8 +186,7 @@ namespace Utilities
         /// <param name="top"></param>
         /// <param name="bottom"></param>
         /// <param name="size"></param>
-        /// <returns></returns>
-        public static UniWebViewEdgeInsets AutoWebViewInsets(this UniWebView webView, RectTransform area, int top, int bottom, Vector2 size)
+        public static void AutoWebViewInsets(this UniWebView webView, RectTransform area, int top, int bottom, Vector2 size)
         {
             float scale = area.rect.height > 0 ? UniWebViewHelper.screenHeight / area.rect.height : 1f;
 
@@ -195,7 +194,7 @@ namespace Utilities
             int insetSide = Math.Max(0, (int)((UniWebViewHelper.screenWidth - size.x * scale) * 0.5f));
             int insetBottom = Math.Max((int)(bottom * scale), UniWebViewHelper.screenHeight - insetTop - (int)(size.y * scale));
 
-            return new UniWebViewEdgeInsets(insetTop, insetSide, insetBottom, insetSide);
+            webView.insets = new UniWebViewEdgeInsets(insetTop, insetSide, insetBottom, insetSide);
         }
 
         #endregion

@@ -37,6 +37,7 @@ public class UniWebView : MonoBehaviour
     public event ReceivedMessageDelegate OnReceivedMessage;
 
     public string url { get; set; }
+    public UniWebViewEdgeInsets insets { get; set; }
     public bool backButtonEnable { get; set; } = true;
 
     public void SetBackgroundColor(Color color) { }
