@@ -8,41 +8,81 @@ namespace Google2u{
     public int _EventValue;
     public string _MessageType;
     public string _MessageValue;
-    private static readonly string[] columns = { "LineID", "EventType", "EventValue", "MessageType", "MessageValue" };
+    private static System.Collections.Generic.Dictionary<string,int> mem;
     public LinesRow (string __ID, string __LineID, string __EventType, string __EventValue, string __MessageType, string __MessageValue)
     {
-      _LineID = ToInt(__LineID, "_LineID");
+      int __LineID_int;
+      if( int.TryParse( __LineID, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out __LineID_int ))
+      {
+      	_LineID = __LineID_int;
+      } else {
+      	Debug.LogError("Failed To Convert _LineID string: " + __LineID + " to int"); 
+      }
+      
       _EventType = __EventType.Trim();
-      _EventValue = ToInt(__EventValue, "_EventValue");
+      int __EventValue_int;
+      if( int.TryParse( __EventValue, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out __EventValue_int ))
+      {
+      	_EventValue = __EventValue_int;
+      } else {
+      	Debug.LogError("Failed To Convert _EventValue string: " + __EventValue + " to int"); 
+      }
+      
       _MessageType = __MessageType.Trim();
       _MessageValue = __MessageValue.Trim();
-    }
-    private static int ToInt(string value, string column)
-    {
-      int result;
-      if (!int.TryParse(value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out result))
-        Debug.LogError("Failed To Convert " + column + " string: " + value + " to int");
-      return result;
+      
     }
     public int Length {get{return 5;}}
     public string this[int i]{get {return GetStringDataByIndex(i);}}
     public string GetStringDataByIndex(int index){
+      string retVal = string.Empty;
       switch(index){
-        case 0: return _LineID.ToString();
-        case 1: return _EventType;
-        case 2: return _EventValue.ToString();
-        case 3: return _MessageType;
-        case 4: return _MessageValue;
+        case 0:
+      retVal = _LineID.ToString();
+      break;
+        case 1:
+      retVal = _EventType.ToString();
+      break;
+        case 2:
+      retVal = _EventValue.ToString();
+      break;
+        case 3:
+      retVal = _MessageType.ToString();
+      break;
+        case 4:
+      retVal = _MessageValue.ToString();
+      break;
+      
       }
-      return string.Empty;
+      return retVal;
     }
     public string GetStringData(string colID){
-      return colID == null ? string.Empty : GetStringDataByIndex(System.Array.IndexOf(columns, colID));
+      string retVal = string.Empty;
+      if (colID != null){
+        if (mem == null ){
+              mem = new System.Collections.Generic.Dictionary<string, int>(5) {
+                { "LineID", 0 },
+      { "EventType", 1 },
+      { "EventValue", 2 },
+      { "MessageType", 3 },
+      { "MessageValue", 4 },
+};
+}
+
+int index;
+if( mem.TryGetValue(colID, out index)){
+        retVal = GetStringDataByIndex(index);
+}
+      }
+      return retVal;
     }
     public override string ToString(){
       string retVal = string.Empty;
-      for (int i = 0; i < Length; i++)
-        retVal = retVal + "{" + columns[i] + " : " + GetStringDataByIndex(i) + "} ";
+      retVal = retVal + "{LineID : " + _LineID.ToString() +"} ";
+      retVal = retVal + "{EventType : " + _EventType.ToString() +"} ";
+      retVal = retVal + "{EventValue : " + _EventValue.ToString() +"} ";
+      retVal = retVal + "{MessageType : " + _MessageType.ToString() +"} ";
+      retVal = retVal + "{MessageValue : " + _MessageValue.ToString() +"} ";
       return retVal;
     }
   }
