@@ -373,7 +373,7 @@ public class GameLogic : MonoBehaviour {
 
 		UpdateSofa ();
 
-		// a remodel keeps the slots that hold a product taken; only the new slots are free
+		// 改装しても商品が置かれている席はそのまま、新しい席だけを空きにする
 		Enumerable.Range (0, SystemManager.SaveData.CurrentShop()._TableSize).ToList ().ForEach (value => {
 			if (!areaIndexNode.ContainsKey (value)) areaIndexNode.Add (value, true);
 		});
