@@ -20,7 +20,6 @@ public static class Commands
     public static void Boot()
     {
         Finished = false;
-        Statics.Restore();   // as a fresh process: the game's static fields back to their first values
         Engine.Reset();
         Scenes.Register();
         Application.LoadLevel("init");

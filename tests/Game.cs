@@ -22,6 +22,7 @@ public static class Game
     {
         Environment.SetEnvironmentVariable("GAME_DATA_PATH", DataFolder);
         Environment.SetEnvironmentVariable("GAME_WWW_ROOT", Path.Combine(RepoRoot(), "stubs", "www"));
+        Statics.Restore();   // as a fresh process: the game's static fields back to their first values
         Commands.Boot();
         Engine.Run(seconds);
     }

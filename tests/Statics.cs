@@ -1,4 +1,4 @@
-// The start: gives every Boot a fresh process's static state (the game's and plug-ins' static fields as first seen).
+// Tests: gives every boot in the one test process a fresh process's static state (the game's and plug-ins' static fields as first seen).
 using System;
 using System.Collections;
 using System.Collections.Generic;
