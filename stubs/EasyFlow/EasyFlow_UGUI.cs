@@ -23,18 +23,6 @@ namespace NAsoft_EasyFlow
         public EasyFlowSaveData saveData = new EasyFlowSaveData();
         public Camera easyflowCamera;
 
-        void Awake()
-        {
-            if (saveData == null) saveData = new EasyFlowSaveData();
-            if (coverList == null) coverList = new List<Cover>();
-            if (easyflowCamera == null)
-            {
-                var cam = new GameObject("EasyFlowCamera");
-                cam.transform.SetParent(transform, false);
-                easyflowCamera = cam.AddComponent<Camera>();
-            }
-        }
-
         // Makes exactly count covers (new ones as children named "Cover <i>").
         public void ChangeCoverCount(int count)
         {

@@ -24,7 +24,7 @@ public static class PlayerPrefs
 	}
 
 	internal static void Drop() { prefs = null; }
-	public static void Save() { File.WriteAllText(FilePath, JsonSerializer.Serialize(Prefs, new JsonSerializerOptions { WriteIndented = true, Encoder = System.Text.Encodings.Web.JavaScriptEncoder.UnsafeRelaxedJsonEscaping })); }
+	static void Save() { File.WriteAllText(FilePath, JsonSerializer.Serialize(Prefs, new JsonSerializerOptions { WriteIndented = true, Encoder = System.Text.Encodings.Web.JavaScriptEncoder.UnsafeRelaxedJsonEscaping })); }
 
 	static string Get(string key, string type) { string[] v; return Prefs.TryGetValue(key, out v) && v[0] == type ? v[1] : null; }
 	static void Set(string key, string type, string value) { Prefs[key] = new[] { type, value }; Save(); }
