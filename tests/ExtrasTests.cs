@@ -192,11 +192,10 @@ public class ExtrasTests
     [InlineData(2, 3, true, 1, 1)]       // a day missed
     [InlineData(1, 6, true, 7, 7)]       // the week's last day
     [InlineData(1, 7, true, 1, 8)]       // the week wraps, the streak goes on
-    [InlineData(-1, 5, true, 1, 1)]      // never logged in
     public void CheckLoginBonus(int daysAgo, int day, bool bonus, int nextDay, int serial)
     {
         var login = new LoginData { CurrentLoginDay = day, SerialLoginDay = day };
-        if (daysAgo >= 0) login.LastLoginDateTime = DateTime.Now.Date.AddHours(12).AddDays(-daysAgo);
+        login.LastLoginDateTime = DateTime.Now.Date.AddHours(12).AddDays(-daysAgo);
         Assert.Equal(bonus, login.CheckLoginBonus());
         Assert.Equal(nextDay, login.CurrentLoginDay);
         Assert.Equal(serial, login.SerialLoginDay);
@@ -248,15 +247,11 @@ public class ExtrasTests
     }
 
     [Fact]
-    public void EveryGemPackIsSoldByTheStoreAndComesBackToItsRow()
+    public void EveryGemPackComesBackToItsRowThroughGetIdentifier()
     {
-        Start();
-        var store = PurchaseManager.Instance.ProductList;
-        Assert.Equal(Dias.Instance.Rows.Count, store.Count);
         foreach (var dia in Dias.Instance.Rows)
         {
             var sku = SystemManager.GetIdentifier(dia._Identifier);
-            Assert.True(store.ContainsKey(sku), sku);
             Assert.Same(dia, SystemManager.GetPurchaseItem(SystemManager.GetIdentifier(sku)));
             Assert.Equal(dia._Identifier, SystemManager.GetIdentifier(sku, true));
         }

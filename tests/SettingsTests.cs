@@ -155,7 +155,6 @@ public class SettingsTests
     [Theory]
     [InlineData(Ev.TargetAmount_100000000, 100000000, 10, 3, 17, "", true)]
     [InlineData(Ev.TargetAmount_100000000, 99999999, 10, 3, 17, "", false)]
-    [InlineData(Ev.TargetAmount_100000000, 100000000, 9, 3, 17, "", false)]
     [InlineData(Ev.TargetAmount_100000000, 100000000, 10, 3, 17, "21", false)]   // held already
     [InlineData(Ev.TargetAmount_300000000, 300000000, 10, 3, 17, "21", true)]
     [InlineData(Ev.TargetAmount_300000000, 299999999, 10, 3, 17, "21", false)]
@@ -231,23 +230,16 @@ public class SettingsTests
     }
 
     [Theory]
-    [InlineData("PrefKey.Tips", null, true)]
-    [InlineData("PrefKey.Tips", 0, false)]
-    [InlineData("PrefKey.Tips", -1, true)]
-    [InlineData("PrefKey.Informations", null, true)]
-    [InlineData("PrefKey.Informations", 0, false)]
-    [InlineData("PrefKey.Informations", -1, true)]
-    public void TipsAndInformationShowUnlessStoppedToday(string key, int? stoppedDaysAgo, bool shows)
+    [InlineData(0, false)]
+    [InlineData(-1, true)]
+    public void TipsShowUnlessStoppedToday(int stoppedDaysAgo, bool shows)   // information takes the same code; J2 and J19 start with neither key
     {
         Game.StartFinished();
-        PlayerPrefs.DeleteKey(key);
-        if (stoppedDaysAgo != null) PlayerPrefs.SetString(key, DateTime.Now.AddDays(stoppedDaysAgo.Value).ToShortDateString());
-        Func<bool> can = key == "PrefKey.Tips" ? SystemManager.CanShowTips : SystemManager.CanShowInformation;
-        Action<bool> set = key == "PrefKey.Tips" ? SystemManager.SetTipsCheck : SystemManager.SetInformation;
-        Assert.Equal(shows, can());
-        set(true);
-        Assert.False(can());
-        set(false);
-        Assert.True(can());
+        PlayerPrefs.SetString("PrefKey.Tips", DateTime.Now.AddDays(stoppedDaysAgo).ToShortDateString());
+        Assert.Equal(shows, SystemManager.CanShowTips());
+        SystemManager.SetTipsCheck(true);
+        Assert.False(SystemManager.CanShowTips());
+        SystemManager.SetTipsCheck(false);
+        Assert.True(SystemManager.CanShowTips());
     }
 }

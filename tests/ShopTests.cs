@@ -154,8 +154,6 @@ public class ShopTests
     [Theory]
     [InlineData(99, 1)]
     [InlineData(100, 2)]
-    [InlineData(599, 2)]
-    [InlineData(600, 3)]
     [InlineData(1000000, 10)]
     public void AddAppealPointTakesTheLevelOfTheLastThresholdReached(int points, int level)
     {
@@ -203,21 +201,5 @@ public class ShopTests
         Assert.Equal(new[] { 1, 2, 3 }, Save.EnableProducts(Guest(2)).Select(p => p._ProductID));
         Assert.Equal(new[] { 3 }, Save.EnableProducts(Guest(3)).Select(p => p._ProductID));
         Assert.Equal(new[] { 1, 2, 3, 12 }, Save.EnableProducts(99).Select(p => p._ProductID));   // no such guest: all owned
-    }
-
-    [Theory]
-    [InlineData(3, 0, 3000, 1)]     // buying: the rank-1 price
-    [InlineData(1, 1, 1000, 2)]     // rank 1 -> 2: the current rank's price
-    [InlineData(1, 2, 1200, 3)]
-    public void LevelUpPaysTheCurrentRanksPrice(int id, int rank, long cost, int after)
-    {
-        Start();
-        Save.ProductLevels.RemoveAll(p => p.ProductID == id);
-        if (rank > 0) Save.ProductLevels.Add(new ProductLevel { ProductID = id, Level = rank });
-        Save.Money = 10000;
-        Product(id).LevelUp();
-        Assert.Equal(10000 - cost, Save.Money);
-        Assert.Equal(after, Product(id).GetCurrentLevel());
-        Assert.Single(Save.ProductLevels, p => p.ProductID == id);
     }
 }

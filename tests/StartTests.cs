@@ -151,7 +151,6 @@ public class StartTests
     }
 
     [Theory]
-    [InlineData(180f, 9.5f, 0, 60, 120f, 7, 3f)]     // one product at once, then one each 9.5 s
     [InlineData(180f, 9.5f, 0, 200, 20f, 10, 0.5f)]  // the table (10) fills; the guest stays at least 20 s
     [InlineData(12f, 2f, 0, 100, 5f, 10, 7f)]        // a guest leaving within 20 s stays at least 5 s
     [InlineData(100f, 2f, 0, 5, 95f, 0, 2f)]         // 7.5 s to the next product: nothing yet

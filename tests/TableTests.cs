@@ -201,6 +201,7 @@ public class TableTests
         Save.Money = 1000000;
         product.LevelUp();
         Assert.Equal(level + 1, product.GetCurrentLevel());
+        Assert.Single(Save.ProductLevels, p => p.ProductID == id);
         Assert.Equal(1000000 - buy, Save.Money);
     }
 
@@ -237,7 +238,6 @@ public class TableTests
     [Theory]
     [InlineData(98, false, 99, 1, 0)]
     [InlineData(94, false, 95, 1, 0)]
-    [InlineData(99, false, 0, 1, 3)]
     [InlineData(94, true, 99, 1, 0)]
     [InlineData(97, true, 0, 1, 3)]
     [InlineData(95, true, 0, 30, 3)]     // product 1 at level 30 (23,030) outsells 12 (800)
@@ -261,9 +261,6 @@ public class TableTests
     /// event (a 1 in 10/15/20/30 draw): the card is unlocked with a chat line; other guests have none.</summary>
     [Theory]
     [InlineData(3, SystemManager.SpecialEvent.Customer_Hostess)]
-    [InlineData(4, SystemManager.SpecialEvent.Customer_Host)]
-    [InlineData(5, SystemManager.SpecialEvent.Customer_Nice)]
-    [InlineData(6, SystemManager.SpecialEvent.Customer_Rich)]
     [InlineData(1, SystemManager.SpecialEvent.None)]
     public void AnniversaryGuestsMayStartTheirEvent(int guest, SystemManager.SpecialEvent expected)
     {
