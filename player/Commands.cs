@@ -106,7 +106,11 @@ public static class Commands
 
     static bool OnCanvas(Transform t)
     {
-        for (; t != null; t = t.parent) if (t.GetComponent<Canvas>() != null && t.GetComponent<Canvas>().enabled) return true;
+        for (; t != null; t = t.parent)
+        {
+            var canvas = t.GetComponent<Canvas>();
+            if (canvas != null && canvas.enabled) return true;
+        }
         return false;
     }
 
