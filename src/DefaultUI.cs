@@ -200,6 +200,10 @@ public class DefaultUI : MonoBehaviour
                     panel._webView.AutoWebViewInsets ( MenuCanvas, 485, 0, new Vector2 ( 900f, 850f ) );
                 }
             }
+            else
+            {
+                SystemManager.ShowNetWorkErrorDialog ( string.Empty, Close );
+            }
         },
         () =>
         {
@@ -636,7 +640,7 @@ public class DefaultUI : MonoBehaviour
     /// </summary>
     public static void ShowEventChat ( Action Finish )
     {
-        if ( FindObjectOfType<ChatItems> () != null ) { return; }
+        if ( FindObjectOfType<ChatItems> () != null ) { if ( Finish != null ) { Finish (); } return; }
 
         _OpenMenu ( false );
         var instance = Instantiate ( _instance.EventChatItemsPrefab ).GetComponent<ChatItems> ();

@@ -85,6 +85,7 @@ public class SettingsTests
     [InlineData(Ev.Birthday, "tap Footer.OnClickShops|wait 1|tap ShopItemRow#3.ClickShop|tap ShopItemDetail.OnClickUpgrade|tap DefaultDialog.btnYes")]
     [InlineData(Ev.Complete, "tap GameLogic.OnClickChat")]
     [InlineData(Ev.Customer_Hostess, "tap Footer.OnClickHeart|tap Footer.OnClickHeart|tap Footer.OnClickHeart|tap Footer.OnClickHeart|tap Footer.OnClickHeart|tap HeartItem.OnClickHeart|wait 1.1")]
+    [InlineData(Ev.Customer_Hostess, "tap ChatItems.OnClickClose|tap Footer.OnClickHeart|tap Footer.OnClickHeart|tap Footer.OnClickHeart|tap Footer.OnClickHeart|tap Footer.OnClickHeart|tap GameLogic.OnClickChat|tap HeartItem.OnClickHeart|wait 1.1")]   // the chat open
     public void J20_SpecialEventUnlocksItsCardAddsTheChatLineAndPlaysTheShow(Ev ev, string trigger)
     {
         Game.StartFinished();
