@@ -466,8 +466,14 @@ public class SystemManager : SingletonMonoBehaviour<SystemManager>
                 saveData.UpdateLastDateTime();
             }
         }
-        catch (Exception)
+        catch (Exception e)
         {
+            // 読み込めないセーブデータは新規登録で上書きされる前に退避する
+            Debug.LogError("Failed To Load SaveData: " + e.Message);
+            if (System.IO.File.Exists(GetSaveDataPath()))
+            {
+                System.IO.File.Copy(GetSaveDataPath(), GetSaveDataPath() + ".bak", true);
+            }
         }
 
         // データをセット

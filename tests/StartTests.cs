@@ -126,6 +126,7 @@ public class StartTests
         Assert.Equal(Scene.Introduction, TutorialManager.GetScene());
         Assert.NotNull(Game.Find<IntroLogic>());
         Assert.Equal(1, ReadSave().ShopID);
+        Assert.Equal("{\"Money\": 5}", File.ReadAllText(SystemManager.GetSaveDataPath() + ".bak"));   // kept aside, not lost
     }
 
     [Fact]
