@@ -130,6 +130,7 @@ public class MessageBox : MonoBehaviour
 				} else {
 					_tutorialIndex += 1;
 					SoundManager.PlaySE ("system_ok", 0f);
+					StopAllCoroutines ();
 					StartCoroutine (Message ());
 				}
 			}

@@ -34,6 +34,10 @@ public class TutorialTests
     public void J3_IntroTakesTheNameAndLoadsTheGame()
     {
         Game.StartNew();
+        var box = Game.Find<MessageBox>();
+        var output = Game.Run("wait 2", "tap MessageBox.OnClickNext", "tap MessageBox.OnClickNext", "tap MessageBox.OnClickNext", "wait 5");   // next, skip, next at once
+        Assert.DoesNotContain("[error]", output);
+        Assert.Equal(Google2uStringLocalize.Text(Google2u.Tutorials.Instance.Rows[2]), box.txtMessage.text);
         Talk(() => TutorialManager.GetScene() == Scene.NameRegistered && Game.Find<IntroLogic>().inputFrame.activeInHierarchy);
         var intro = Game.Find<IntroLogic>();
         Assert.Equal(Scene.NameRegistered, TutorialManager.GetScene());
