@@ -109,7 +109,7 @@ public class ShoppingItemDetail : MonoBehaviour
 	IEnumerator WaitOn()
 	{
 		yield return new WaitForSeconds( 0.5f );
-		btnPurchase.enabled = true;
+		btnPurchase.enabled = SystemManager.SaveData.Money >= _item._GameMoney;
 	}
 
 	public void OnClickDiaPurchase()
@@ -119,7 +119,7 @@ public class ShoppingItemDetail : MonoBehaviour
 			DiaSelected( _item );
 		btnDiaPurchase.enabled = false;
 
-		CoroutineCommon.CallWaitForSeconds( 0.5f, () => { btnDiaPurchase.enabled = true; } );
+		CoroutineCommon.CallWaitForSeconds( 0.5f, () => { btnDiaPurchase.enabled = SystemManager.SaveData.Dia >= _item._PurchaseMoney; } );
 	}
 
 	public void OnClickClose ()

@@ -159,7 +159,7 @@ public class ShowIllust: MonoBehaviour
 			"delay", 1f,
 			"time", 2f,
 			"easetype", iTween.EaseType.easeOutElastic,
-			"oncomplete", "Completed",
+			"oncomplete", "ShowIllustRollingAnimation",
 			"oncompletetarget", this.gameObject));
 
 		iTween.ShakeScale (imgLevelUpHeart.gameObject, Vector3.one * 0.95f, 1);

@@ -96,7 +96,11 @@ public class ShopTests
         // item 1: 8,000 and +100 points lifts level 1 to 2
         Game.Run("tap ShoppingItemRow#0.BuyItem", "tap ShoppingItemDetail.OnClickPurchase", "wait 1", "tap DefaultDialog.btnYes");
         Assert.Equal(2000, Save.Money);
-        var output = Game.Run("wait 8", "screen");
+        Assert.False(Game.Find<ShoppingItemDetail>().btnPurchase.enabled);   // 2,000 left: not another 8,000
+        Game.Run("wait 8");
+        var show = Game.Find<ShowIllust>();   // the level's card stays until closed
+        Assert.True(show.illustFrame.activeSelf && show.btnIllustClose.enabled);
+        var output = Game.Run("tap ShowIllust.OnClickIllustClose", "wait 2", "screen");
         Assert.Equal(2, Save.AppealLevel);
         Assert.Equal(100, Save.AppealPoint);
         Assert.Equal(IllustState.New, Card(2));
@@ -112,8 +116,11 @@ public class ShopTests
         Game.Run("tap ChatItems.OnClickClose");
         Save.Dia = 25;
         Game.Run("tap Footer.OnClickItems", "tap ShoppingItems.toggleTabs[1]", "wait 1", "tap ShoppingItemRow#0.BuyItem",
-            "tap ShoppingItemDetail.OnClickDiaPurchase", "wait 1", "tap DefaultDialog.btnYes", "wait 20");
+            "tap ShoppingItemDetail.OnClickDiaPurchase", "wait 1", "tap DefaultDialog.btnYes");
+        for (int i = 0; i < 3; i++) Game.Run("wait 7", "tap ShowIllust.OnClickIllustClose");
+        Game.Run("wait 3");
         Assert.Equal(5, Save.Dia);
+        Assert.False(Game.Find<ShoppingItemDetail>().btnDiaPurchase.enabled);   // 5 gems left: not another 20
         Assert.Equal(2000, Save.Money);
         Assert.Equal(5100, Save.AppealPoint);
         Assert.Equal(5, Save.AppealLevel);

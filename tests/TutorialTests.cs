@@ -87,6 +87,7 @@ public class TutorialTests
         Talk();
         Game.Run("tap ShoppingItemRow@1.BuyItem", "wait 0.5", "tap ShoppingItemDetail.OnClickPurchase", "wait 0.5", "tap DefaultDialog.btnYes", "wait 3");
         Assert.Equal(2, SystemManager.SaveData.AppealLevel);
+        Game.Run("wait 3", "tap ShowIllust.OnClickIllustClose");
         Talk();
         Assert.Equal(Scene.Chat, TutorialManager.GetScene());
         Until(Scene.Chat, "tap ChatItems.OnClickSkip", "tap MessageBox.OnClickNext", "wait 1");   // the lines, then the boy
