@@ -305,9 +305,15 @@ public class SoundManager : SingletonMonoBehaviour<SoundManager>
 			{
 				//他のBGM場合,フェードアウトして次のBGM再生
 				Instance._nextBGMName = bgmName;
-				// The current track keeps playing at a falling volume until Update reaches zero;
-				// asking for the track already playing does nothing.
+				// The current track keeps playing at a falling volume until Update reaches zero.
 				FadeOutBGM(fadeSpeedRate);
+			}
+			else
+			{
+				// Asking for the track already playing cancels a fade toward another one.
+				Instance._nextBGMName = string.Empty;
+				Instance._isFadeOut = false;
+				Instance._bgmSource.volume = PlayerPrefs.GetFloat( KeyBGM, DefaultBGMVolume );
 			}
 		}
 	}
@@ -317,6 +323,10 @@ public class SoundManager : SingletonMonoBehaviour<SoundManager>
         if (Instance != null)
 		{ 
 			Instance._bgmSource.Stop();
+			// A fade in progress ends here too, so Update starts no queued track.
+			Instance._nextBGMName = string.Empty;
+			Instance._isFadeOut = false;
+			Instance._bgmSource.volume = PlayerPrefs.GetFloat( KeyBGM, DefaultBGMVolume );
 		}
 	}
 

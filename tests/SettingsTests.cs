@@ -215,6 +215,15 @@ public class SettingsTests
         Assert.Equal("table_event", Music.clip.name);
         Assert.Equal(SoundManager.VolumeBGM, Music.volume);
         Assert.True(Music.isPlaying);
+        SoundManager.PlayBGM("table");
+        SoundManager.PlayBGM("table_event");   // the track playing, asked again mid-fade: it stays
+        Engine.Run(1);
+        Assert.Equal("table_event", Music.clip.name);
+        Assert.Equal(SoundManager.VolumeBGM, Music.volume);
+        SoundManager.PlayBGM("table");
+        SoundManager.StopBGM();   // mid-fade: no queued track starts afterwards
+        Engine.Run(1);
+        Assert.False(Music.isPlaying);
 
         SoundManager.SwitchBGM();
         SoundManager.SwitchSound();
