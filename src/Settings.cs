@@ -143,7 +143,7 @@ public class Settings : PopupMenuBase
 	public void OnClickBGM ()
 	{
 		SoundManager.SwitchBGM();
-		SoundManager.PlaySE( SoundManager.IsSoundOn () ? "system_ok" : "system_cancel" );
+		SoundManager.PlaySE( SoundManager.IsBGMOn () ? "system_ok" : "system_cancel" );
 		btnBGM.GetComponent<Image> ().color = SoundManager.IsBGMOn () ? Color.white : Color.gray;
 		btnBGM.GetComponentInChildren<Text> ().text = SoundManager.IsBGMOn () ? "ON" : "OFF";
 
