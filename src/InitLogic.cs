@@ -33,7 +33,8 @@ public InitLoader initLoader;
 		SystemManager.InitHandler -= Initialize;
 
 		// CAREWARD Analyticsセットアップ
-		CARewardAnalyticsSetUp();
+		if (Application.platform == RuntimePlatform.Android)
+			CARewardAnalyticsSetUp();
 
 		// ローディング終了後の処理を登録をして、
 		// アセットバンドルの読み込み開始。
