@@ -134,7 +134,7 @@ public class CustomersRow : IGoogle2uRow
                 case 2: ret = _Description.ToString(); break;
                 case 3: ret = _Object.ToString(); break;
                 case 4: ret = _MustLevel.ToString(); break;
-                case 5: ret = _MustProducts.ToString(); break;
+                case 5: ret = string.Join(",", _MustProducts); break;
                 case 6: ret = _Enable.ToString(); break;
 
             }
@@ -153,7 +153,7 @@ public class CustomersRow : IGoogle2uRow
                 case "Description": ret = _Description.ToString(); break;
                 case "Object": ret = _Object.ToString(); break;
                 case "MustLevel": ret = _MustLevel.ToString(); break;
-                case "MustProducts": ret = _MustProducts.ToString(); break;
+                case "MustProducts": ret = string.Join(",", _MustProducts); break;
                 case "Enable": ret = _Enable.ToString(); break;
 
                 default: break;
@@ -170,7 +170,7 @@ public class CustomersRow : IGoogle2uRow
             str += "{Description : " + _Description.ToString() + "} ";
             str += "{Object : " + _Object.ToString() + "} ";
             str += "{MustLevel : " + _MustLevel.ToString() + "} ";
-            str += "{MustProducts : " + _MustProducts.ToString() + "} ";
+            str += "{MustProducts : " + string.Join(",", _MustProducts) + "} ";
             str += "{Enable : " + _Enable.ToString() + "} ";
             return str;
         }
