@@ -790,17 +790,19 @@ public class GameLogic : MonoBehaviour {
     #region Products
 
     void ProductsCall(float seconds) {
-        if (seconds >= (9.5f - SystemManager.SaveData.TableData.ProductCallTimeCount))
+        if (seconds >= SystemManager.SaveData.TableData.ProductCallTimeCount)
         {
-            seconds -= (9.5f - (float)SystemManager.SaveData.TableData.ProductCallTimeCount);
+            seconds -= SystemManager.SaveData.TableData.ProductCallTimeCount;
             var count = 1 + (int)(seconds / 9.5f);
             for(int i = 0; i < count; i++) {
                 RandomSetProduct ();
 				if(!areaIndexNode.ContainsValue (true))
 					break;
             }
-			SystemManager.SaveData.TableData.ProductCallTimeCount = seconds % 9.5f;
+			SystemManager.SaveData.TableData.ProductCallTimeCount = 9.5f - seconds % 9.5f;
         }
+        else
+            SystemManager.SaveData.TableData.ProductCallTimeCount -= seconds;
     }
 
 	/// <summary>

@@ -112,7 +112,7 @@ public class TableTests
         Set(GameLogic.Instance(), "pausingDateTime", DateTime.Now.AddSeconds(-30));
         Save.LoginData.LastLoginDateTime = DateTime.Now.AddDays(-1);
         Game.Run("resume");
-        Assert.Equal(4, Table.TableItems.Count);   // 1 at once, then one every 9.5 s
+        Assert.Equal(3, Table.TableItems.Count);   // 1 when the 9.5 s countdown runs out, then one every 9.5 s
         Assert.InRange(Table.CustomerChangeTimeCount, 69.5f, 70.1f);
         Assert.NotNull(Game.Find<LoginBonusPanel>());
         Game.Run("tap LoginBonusPanel.OnClickClose", "wait 2", "tap ProductItem.PointerExitProduct", "wait 1.1");
@@ -207,14 +207,14 @@ public class TableTests
 
     /// <summary>
     /// Time away on resume (GameLogic.ProductsCall(seconds) and the guest timer; SaveData.ResumeTableItems at the
-    /// next start is StartTests'): a product at once when the timer was full, then one each 9.5 s until the table
+    /// next start is StartTests'): a product when the product countdown runs out, then one each 9.5 s until the table
     /// (10 slots) is full; the guest timer loses the time but keeps 20 s (5 s if it had under 20).
     /// </summary>
     [Theory]
-    [InlineData(2f, 12f, 5, 0, 2f, 7f)]           // nothing due yet
-    [InlineData(5f, 25f, 10, 1, 5.5f, 20f)]
-    [InlineData(9.5f, 180f, 200, 10, 0.5f, 20f)]  // table full
-    [InlineData(9.5f, 12f, 100, 10, 5f, 5f)]
+    [InlineData(9.5f, 12f, 5, 0, 4.5f, 7f)]       // nothing due yet: the countdown goes on
+    [InlineData(5f, 25f, 10, 1, 4.5f, 20f)]
+    [InlineData(9.5f, 180f, 200, 10, 9f, 20f)]    // table full
+    [InlineData(9.5f, 12f, 100, 10, 4.5f, 5f)]
     public void TimeAwayCatchesUpProductsAndTheGuestTimerOnResume(float productTimer, float guestTimer, int away,
         int items, float productTimerAfter, float guestTimerAfter)
     {
