@@ -170,7 +170,6 @@ public class ChatItems : PopupMenuBase {
 		}
 
 		btnSkip.gameObject.SetActive(false);
-		CheckCompletion();
 
 		if(TutorialManager.GetScene() == TutorialManager.Scene.Chat)
 		{
@@ -188,6 +187,7 @@ public class ChatItems : PopupMenuBase {
 			btnClose.enabled = true;
 			btnClose.GetComponentsInChildren<Graphic>().ToList().ForEach(graphic => graphic.color = Color.white);
 		}
+		CheckCompletion();
 	}
 
 	/// <summary>

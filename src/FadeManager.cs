@@ -71,9 +71,9 @@ public class FadeManager : SingletonMonoBehaviour<FadeManager>
         if (Application.HasProLicense())
         {
             AsyncOperation ao = Application.LoadLevelAsync(scene);
-            ao.priority = 0;
             if (ao != null)
             {
+                ao.priority = 0;
                 while (!ao.isDone)
                 {
                     yield return null;
