@@ -42,6 +42,7 @@ public class MessageBox : MonoBehaviour
 		btnNextArrow.gameObject.SetActive (false);
 		txtMessage.text = string.Empty;
 
+		StopAllCoroutines ();
 		StartCoroutine (StartMessage ());
 	}
 

@@ -74,6 +74,9 @@ public class TutorialTests
         Talk();
         Game.Run("tap Footer.OnClickHeart", "tap Footer.OnClickHeart", "tap Footer.OnClickHeart", "tap Footer.OnClickHeart", "wait 1",
             "tap HeartItem.OnClickHeart");
+        var output = Game.Run("wait 5", "tap MessageBox.OnClickNext", "tap MessageBox.OnClickNext", "tap MessageBox.OnClickNext", "wait 5");   // next, skip, next at once
+        Assert.DoesNotContain("[error]", output);
+        Assert.Equal(Google2u.Tutorials.Instance.Rows.Find(t => t._Scene == (int)Scene.Phone)._Text, Game.Find<MessageBox>().txtMessage.text);
         Talk();
         Assert.Equal(Scene.Phone, TutorialManager.GetScene());
         Game.Run("tap GameLogic.OnClickPhone", "wait 1", "tap DefaultDialog.btnYes", "wait 5");
