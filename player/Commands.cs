@@ -1,4 +1,4 @@
-// The start: boots the game and runs the player's commands (design.md §3), for Program and the tests alike.
+// The start: boots the game and runs the player's commands, for Program and the tests alike.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -7,7 +7,7 @@ using Utilities;
 using Utilities.SQ;
 using Xunit;
 
-/// <summary>Jobs J11-J17 (gem shop, chat, album, event guest, movie reward, share, login bonus) and the rules under them.</summary>
+/// <summary>The gem shop, chat, album, event guest, movie reward, share and login bonus, and the rules under them.</summary>
 public class ExtrasTests
 {
     static SaveData Save { get { return SystemManager.SaveData; } }
@@ -25,10 +25,8 @@ public class ExtrasTests
         Game.Restart(10);
     }
 
-    // ---- the jobs
-
     [Fact]
-    public void J11_GemShopSellsOnlyWhenTheStoreSaysPaid()
+    public void GemShopSellsOnlyWhenTheStoreSaysPaid()
     {
         Start(s => { });   // the game scene's second boot in this process: the store's static handlers are not subscribed twice
         int dia = Save.Dia;
@@ -55,7 +53,7 @@ public class ExtrasTests
     }
 
     [Fact]
-    public void J12_ChatShowsNewLinesOneByOneAndAPictureOpensTheAlbum()
+    public void ChatShowsNewLinesOneByOneAndAPictureOpensTheAlbum()
     {
         Start(s =>
         {
@@ -88,7 +86,7 @@ public class ExtrasTests
     }
 
     [Fact]
-    public void J13_AlbumOpensOnlyHeldCardsAndSeesTheNewOne()
+    public void AlbumOpensOnlyHeldCardsAndSeesTheNewOne()
     {
         Start(s => s.UnlockIllust(2, IllustState.New));
         Game.Run("tap GameLogic.OnClickChat", "wait 1", "tap ChatItems.OnClickAlbum", "wait 1");
@@ -112,7 +110,7 @@ public class ExtrasTests
     }
 
     [Fact]
-    public void J14_PhoneCallsTheGuestWithATicketThenAGemThenSendsToTheGemShop()
+    public void PhoneCallsTheGuestWithATicketThenAGemThenSendsToTheGemShop()
     {
         Start(s => s.Dia = 1);
         var game = Game.Find<GameLogic>();
@@ -134,7 +132,7 @@ public class ExtrasTests
     }
 
     [Fact]
-    public void J15_MovieRewardAddsOneTicketWhenDue()
+    public void MovieRewardAddsOneTicketWhenDue()
     {
         Start(s => s.LastMovieEventTime = DateTime.Now.AddHours(-7));   // shop 1: due after 8 hours
         Assert.Contains("not on screen", Game.Run("tap GameLogic.OnClickMovieAd"));
@@ -151,7 +149,7 @@ public class ExtrasTests
     }
 
     [Fact]
-    public void J16_ShareGivesATicketOnceADay()
+    public void ShareGivesATicketOnceADay()
     {
         Start();
         var share = Game.Find<GameLogic>().uiButtons[4].gameObject;
@@ -165,7 +163,7 @@ public class ExtrasTests
     }
 
     [Fact]
-    public void J17_LoginBonusOnResumeNextDayGivesTheFourthDaysGem()
+    public void LoginBonusOnResumeNextDayGivesTheFourthDaysGem()
     {
         Start();
         int dia = Save.Dia, tickets = Save.EventTicket;
@@ -184,7 +182,7 @@ public class ExtrasTests
         Assert.False(Game.Find<GameLogic>().IsCharacterChangeWait);
     }
 
-    // ---- the rules
+    // ---- rules
 
     [Theory]
     [InlineData(0, 3, false, 3, 3)]      // same day

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 using Ev = SystemManager.SpecialEvent;
 
-/// <summary>J18 settings, J19 tips and information, J20 special events, J23 review request, J24 other apps; their rules.</summary>
+/// <summary>Settings, tips and information, special events, the review request, other apps; their rules.</summary>
 public class SettingsTests
 {
     static SaveData Save => SystemManager.SaveData;
@@ -22,7 +22,7 @@ public class SettingsTests
     }
 
     [Fact]
-    public void J18_SettingsShowVersionRenameSwitchSoundAndOpenLinks()
+    public void SettingsShowVersionRenameSwitchSoundAndOpenLinks()
     {
         Game.StartFinished();
         Save.UserName = "Taro";
@@ -58,7 +58,7 @@ public class SettingsTests
     }
 
     [Fact]
-    public void J19_InformationAndTipsShowOnceADayAndTheNextTipEachStart()
+    public void InformationAndTipsShowOnceADayAndTheNextTipEachStart()
     {
         var start = StartFinishedNewDay();
         Assert.Contains("[webview] show https://game-news.example/info/news.html", start);
@@ -86,7 +86,7 @@ public class SettingsTests
     [InlineData(Ev.Complete, "tap GameLogic.OnClickChat")]
     [InlineData(Ev.Customer_Hostess, "tap Footer.OnClickHeart|tap Footer.OnClickHeart|tap Footer.OnClickHeart|tap Footer.OnClickHeart|tap Footer.OnClickHeart|tap HeartItem.OnClickHeart|wait 1.1")]
     [InlineData(Ev.Customer_Hostess, "tap ChatItems.OnClickClose|tap Footer.OnClickHeart|tap Footer.OnClickHeart|tap Footer.OnClickHeart|tap Footer.OnClickHeart|tap Footer.OnClickHeart|tap GameLogic.OnClickChat|tap HeartItem.OnClickHeart|wait 1.1")]   // the chat open
-    public void J20_SpecialEventUnlocksItsCardAddsTheChatLineAndPlaysTheShow(Ev ev, string trigger)
+    public void SpecialEventUnlocksItsCardAddsTheChatLineAndPlaysTheShow(Ev ev, string trigger)
     {
         Game.StartFinished();
         UnityEngine.Random.InitState(7);
@@ -118,7 +118,7 @@ public class SettingsTests
     }
 
     [Fact]
-    public void J23_ClosingTheChatAtAReviewLevelAsksForAReview()
+    public void ClosingTheChatAtAReviewLevelAsksForAReview()
     {
         StartFinishedNewDay();   // the information file asks for reviews
         Game.Run("tap WebViewPanel.OnClickWebClose", "wait 1", "tap TipsViewPanel.OnClickClose", "wait 5");
@@ -142,7 +142,7 @@ public class SettingsTests
     }
 
     [Fact]
-    public void J24_OtherAppsBannerListsAppPrAppsWithIconsAndOpensThem()
+    public void OtherAppsBannerListsAppPrAppsWithIconsAndOpensThem()
     {
         Game.StartFinished();
         var apps = Game.Find<GameLogic>().GetComponentsInChildren<AllaTro>();
@@ -242,7 +242,7 @@ public class SettingsTests
     [Theory]
     [InlineData(0, false)]
     [InlineData(-1, true)]
-    public void TipsShowUnlessStoppedToday(int stoppedDaysAgo, bool shows)   // information takes the same code; J2 and J19 start with neither key
+    public void TipsShowUnlessStoppedToday(int stoppedDaysAgo, bool shows)   // information takes the same code; the returning start and the tips test start with neither key
     {
         Game.StartFinished();
         PlayerPrefs.SetString("PrefKey.Tips", DateTime.Now.AddDays(stoppedDaysAgo).ToShortDateString());

@@ -4,7 +4,7 @@ using UnityEngine;
 using Utilities;
 using Xunit;
 
-/// <summary>J7-J10 (product menu, customers, appeal items, shop remodel) and the rules under them.</summary>
+/// <summary>The product menu, customers, appeal items, shop remodel, and the rules under them.</summary>
 public class ShopTests
 {
     static SaveData Save => SystemManager.SaveData;
@@ -21,7 +21,7 @@ public class ShopTests
     }
 
     [Fact]
-    public void J7_ProductMenuBuysAProductAndAnnouncesTheNewGuest()
+    public void ProductMenuBuysAProductAndAnnouncesTheNewGuest()
     {
         Start();
         Save.Money = 5000;
@@ -61,7 +61,7 @@ public class ShopTests
     }
 
     [Fact]
-    public void J8_CustomersListTheGuestsAndOpenTheirDetail()
+    public void CustomersListTheGuestsAndOpenTheirDetail()
     {
         Start();
         Game.Run("tap Footer.OnClickCustomers", "wait 1");
@@ -85,7 +85,7 @@ public class ShopTests
     }
 
     [Fact]
-    public void J9_AppealItemsRaiseTheLevelAndUnlockCards()
+    public void AppealItemsRaiseTheLevelAndUnlockCards()
     {
         Start();
         Save.Money = 10000;
@@ -129,7 +129,7 @@ public class ShopTests
     }
 
     [Fact]
-    public void J10_ShopRemodelTakesTheCostAndGrowsTheTable()
+    public void ShopRemodelTakesTheCostAndGrowsTheTable()
     {
         Start();
         Save.AddAppealPoint(100);   // level 2

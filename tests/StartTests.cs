@@ -8,7 +8,7 @@ using Utilities.SQ.Encryption;
 using Xunit;
 using Scene = TutorialManager.Scene;
 
-/// <summary>J1 (first start), J2 (returning start), J26 (offline) and the save data they rest on.</summary>
+/// <summary>The first start, the returning start, the offline start, and the save data they rest on.</summary>
 public class StartTests
 {
     static string Printed(Action action)
@@ -30,7 +30,7 @@ public class StartTests
     }
 
     [Fact]
-    public void J1_NewPlayerGetsAnEncryptedSaveTheAssetsAndTheIntro()
+    public void NewPlayerGetsAnEncryptedSaveTheAssetsAndTheIntro()
     {
         Game.StartNew(0);
         var meter = Game.Find<InitLoader>().imgMeter;
@@ -45,7 +45,7 @@ public class StartTests
     }
 
     [Fact]
-    public void J2_ReturningPlayerIsRestockedAndSeesTheNewsAndATipOnceADay()
+    public void ReturningPlayerIsRestockedAndSeesTheNewsAndATipOnceADay()
     {
         Game.StartFinished();
         var save = SystemManager.SaveData;
@@ -72,7 +72,7 @@ public class StartTests
     }
 
     [Fact]
-    public void J26_OfflineStartOffersRetryAndScreensShowTheNetworkError()
+    public void OfflineStartOffersRetryAndScreensShowTheNetworkError()
     {
         Environment.SetEnvironmentVariable("GAME_OFFLINE", "1");
         try { Game.StartNew(); }

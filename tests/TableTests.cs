@@ -6,7 +6,7 @@ using UnityEngine;
 using Utilities;
 using Xunit;
 
-/// <summary>The table (J5), the heart meter (J6), save and resume (J21), the back key (J22), the debug panel (J25).</summary>
+/// <summary>The table, the heart meter, save and resume, the back key, the debug panel.</summary>
 public class TableTests
 {
     static SaveData Save => SystemManager.SaveData;
@@ -36,7 +36,7 @@ public class TableTests
     }
 
     [Fact]
-    public void J5_ProductsComeEvery9_5SecondsTapsPayAndTheGuestChanges()
+    public void ProductsComeEvery9_5SecondsTapsPayAndTheGuestChanges()
     {
         Start();
         Table.ProductCallTimeCount = 9.5f;   // a product has just come
@@ -73,7 +73,7 @@ public class TableTests
     }
 
     [Fact]
-    public void J6_HeartTapsFillTheMeterAndAFullMeterSetsThePriciestProduct()
+    public void HeartTapsFillTheMeterAndAFullMeterSetsThePriciestProduct()
     {
         Start();
         Table.ProductCallTimeCount = 9.5f;
@@ -96,7 +96,7 @@ public class TableTests
     }
 
     [Fact]
-    public void J21_PauseSavesResumeCatchesUpQuitSavesAndTheNextStartResumes()
+    public void PauseSavesResumeCatchesUpQuitSavesAndTheNextStartResumes()
     {
         Start();
         var file = SystemManager.GetSaveDataPath();
@@ -128,7 +128,7 @@ public class TableTests
     }
 
     [Fact]
-    public void J22_BackClosesTheMenuElseAsksToQuit()
+    public void BackClosesTheMenuElseAsksToQuit()
     {
         Start();
         Game.Run("tap Footer.OnClickMenus", "wait 1");
@@ -149,7 +149,7 @@ public class TableTests
     }
 
     [Fact]
-    public void J25_DebugButtonsDoWhatTheirCodeSays()
+    public void DebugButtonsDoWhatTheirCodeSays()
     {
         Start();
         var game = GameLogic.Instance();

@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Xunit;
 using Scene = TutorialManager.Scene;
 
-/// <summary>J3 (intro and name), J4 (the game tutorial) and the tutorial's scene order.</summary>
+/// <summary>The intro and name, the game tutorial, and the tutorial's scene order.</summary>
 public class TutorialTests
 {
     static bool Showing()
@@ -31,7 +31,7 @@ public class TutorialTests
     }
 
     [Fact]
-    public void J3_IntroTakesTheNameAndLoadsTheGame()
+    public void IntroTakesTheNameAndLoadsTheGame()
     {
         Game.StartNew();
         var box = Game.Find<MessageBox>();
@@ -60,7 +60,7 @@ public class TutorialTests
     }
 
     [Fact]
-    public void J4_GameTutorialRunsFromGameIntroToCompleted()
+    public void GameTutorialRunsFromGameIntroToCompleted()
     {
         Game.StartNew(1);
         TutorialManager.SetScene(Scene.GameIntro);   // a player who finished the intro
