@@ -22,7 +22,7 @@ public class ChatItemsRow : MonoBehaviour
         {
             _line = value;
 
-            string bundleName;
+            string error;
             AssetBundles.LoadedAssetBundle loadedAssetBundle;
             switch (_line._MessageType)
             {
@@ -30,11 +30,10 @@ public class ChatItemsRow : MonoBehaviour
                     frameIllust.SetActive(true);
                     frameMessage.SetActive(false);
                     frameStamp.SetActive(false);
-                    loadedAssetBundle = AssetBundles.AssetBundleManager.GetLoadedAssetBundle("sprites", out bundleName);
-                    if (loadedAssetBundle != null && string.IsNullOrEmpty(bundleName))
+                    loadedAssetBundle = AssetBundles.AssetBundleManager.GetLoadedAssetBundle("sprites", out error);
+                    if (loadedAssetBundle != null && string.IsNullOrEmpty(error))
                     {
-                        var illustSrites = loadedAssetBundle.m_AssetBundle.LoadAsset<Sprite>("assets/hostesses/resources/sprites/illusts/id_" + _line._MessageValue + ".png");
-                        imgIllust.sprite = illustSrites;
+                        imgIllust.sprite = loadedAssetBundle.m_AssetBundle.LoadAsset<Sprite>("assets/hostesses/resources/sprites/illusts/id_" + _line._MessageValue + ".png");
                     }
                     break;
                 case "Reply":
@@ -48,11 +47,10 @@ public class ChatItemsRow : MonoBehaviour
                     frameMessage.SetActive(false);
                     frameIllust.SetActive(false);
 
-                    loadedAssetBundle = AssetBundles.AssetBundleManager.GetLoadedAssetBundle("sprites", out bundleName);
-                    if (loadedAssetBundle != null && string.IsNullOrEmpty(bundleName))
+                    loadedAssetBundle = AssetBundles.AssetBundleManager.GetLoadedAssetBundle("sprites", out error);
+                    if (loadedAssetBundle != null && string.IsNullOrEmpty(error))
                     {
-                        var stampSprite = loadedAssetBundle.m_AssetBundle.LoadAsset<Sprite>("assets/hostesses/resources/sprites/stamps/" + _line._MessageValue + ".png");
-                        imgStamp.sprite = stampSprite;
+                        imgStamp.sprite = loadedAssetBundle.m_AssetBundle.LoadAsset<Sprite>("assets/hostesses/resources/sprites/stamps/" + _line._MessageValue + ".png");
                     }
                     break;
             }
@@ -73,12 +71,11 @@ public class ChatItemsRow : MonoBehaviour
                 case "Send":
                     txtChat.text = Google2uStringLocalize.Value(_eventLine);
                     var customer = Google2u.Customers.Instance.GetRow("ID_" + _eventLine._CustomerID);
-                    string bundleName;
-                    var loadedAssetBundle = AssetBundles.AssetBundleManager.GetLoadedAssetBundle("sprites", out bundleName);
-                    if (loadedAssetBundle != null && string.IsNullOrEmpty(bundleName))
+                    string error;
+                    var loadedAssetBundle = AssetBundles.AssetBundleManager.GetLoadedAssetBundle("sprites", out error);
+                    if (loadedAssetBundle != null && string.IsNullOrEmpty(error))
                     {
-                        var customerSprite = loadedAssetBundle.m_AssetBundle.LoadAsset<Sprite>("assets/hostesses/resources/sprites/customers/" + customer._Object + ".png");
-                        imgIcon.sprite = customerSprite;
+                        imgIcon.sprite = loadedAssetBundle.m_AssetBundle.LoadAsset<Sprite>("assets/hostesses/resources/sprites/customers/" + customer._Object + ".png");
                     }
                     return;
             }

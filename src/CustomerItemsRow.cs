@@ -50,12 +50,11 @@ public class CustomerItemsRow : MonoBehaviour
                 imgCharacter.gameObject.SetActive(true);
                 txtName.text = customer.Name();
 
-                string bundleName;
-                var loadedAssetBundle = AssetBundles.AssetBundleManager.GetLoadedAssetBundle("sprites", out bundleName);
-                if (loadedAssetBundle != null && string.IsNullOrEmpty(bundleName))
+                string error;
+                var loadedAssetBundle = AssetBundles.AssetBundleManager.GetLoadedAssetBundle("sprites", out error);
+                if (loadedAssetBundle != null && string.IsNullOrEmpty(error))
                 {
-                    var illustSprite_ = loadedAssetBundle.m_AssetBundle.LoadAsset<Sprite>("assets/hostesses/resources/sprites/customers/" + customer._Object + ".png");
-                    imgCharacter.sprite = illustSprite_;
+                    imgCharacter.sprite = loadedAssetBundle.m_AssetBundle.LoadAsset<Sprite>("assets/hostesses/resources/sprites/customers/" + customer._Object + ".png");
                 }
             }
             else

@@ -362,9 +362,9 @@ public class GameLogic : MonoBehaviour {
 
 	#region BackGround
 	void UpdateSofa() {
-		string path = string.Empty;
-		var bundle = AssetBundles.AssetBundleManager.GetLoadedAssetBundle ("sprites",out path);
-		if (bundle != null && string.IsNullOrEmpty (path)) {
+		string error = string.Empty;
+		var bundle = AssetBundles.AssetBundleManager.GetLoadedAssetBundle ("sprites",out error);
+		if (bundle != null && string.IsNullOrEmpty (error)) {
 			imgSofa.sprite = bundle.m_AssetBundle.LoadAsset<Sprite> ("Assets/Hostesses/Resources/Sprites/Shops/Sofas/ID_" + SystemManager.SaveData.ShopID + ".png");
 		}
 	}

@@ -1,6 +1,6 @@
 /*
  * Shows one card image on a carousel cover. Assigning illust first loads the sprite from
- * Resources, then swaps in the bundle sprite when the sprites bundle is loaded with no subPath.
+ * Resources, then swaps in the bundle sprite when the sprites bundle is loaded with no error.
  */
 using UnityEngine;
 using UnityEngine.UI;
@@ -19,15 +19,14 @@ public class IllustAlbumDetailItemRow : MonoBehaviour
 			_illust = value;
 			imgDetailIllust.sprite = Resources.Load<Sprite> ("Sprites/Illusts/ID_" + illust._IllustsID);
 
-            string subPath = string.Empty;
-            AssetBundles.LoadedAssetBundle loadiedAssetBundle = AssetBundles.AssetBundleManager.GetLoadedAssetBundle("sprites", out subPath);
+            string error = string.Empty;
+            AssetBundles.LoadedAssetBundle loadedAssetBundle = AssetBundles.AssetBundleManager.GetLoadedAssetBundle("sprites", out error);
 
-            // When the bundle isn't loaded, or subPath is non-empty, the Resources sprite stays as
+            // When the bundle isn't loaded, or error is non-empty, the Resources sprite stays as
             // the image.
-            if (loadiedAssetBundle != null && string.IsNullOrEmpty(subPath))
+            if (loadedAssetBundle != null && string.IsNullOrEmpty(error))
             {
-                Sprite sp = loadiedAssetBundle.m_AssetBundle.LoadAsset<Sprite>("assets/hostesses/resources/sprites/illusts/id_" + illust._IllustsID + ".png");
-                imgDetailIllust.sprite = sp;
+                imgDetailIllust.sprite = loadedAssetBundle.m_AssetBundle.LoadAsset<Sprite>("assets/hostesses/resources/sprites/illusts/id_" + illust._IllustsID + ".png");
             }
 		}
 	}

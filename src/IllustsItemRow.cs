@@ -48,14 +48,13 @@ public class IllustsItemRow : MonoBehaviour
 				imgIllust.gameObject.SetActive (true);
 				imgEmptyIllust.gameObject.SetActive (false);
 
-                string subPath = string.Empty;
-                // The sprite is replaced only when the sprites bundle is loaded and no subPath
+                string error = string.Empty;
+                // The sprite is replaced only when the sprites bundle is loaded and no error
                 // comes back. Otherwise the image keeps its current sprite.
-                AssetBundles.LoadedAssetBundle loadiedAssetBundle = AssetBundles.AssetBundleManager.GetLoadedAssetBundle("sprites", out subPath);
+                AssetBundles.LoadedAssetBundle loadedAssetBundle = AssetBundles.AssetBundleManager.GetLoadedAssetBundle("sprites", out error);
 
-                if( loadiedAssetBundle != null && string.IsNullOrEmpty(subPath) ){
-                    Sprite sp = loadiedAssetBundle.m_AssetBundle.LoadAsset<Sprite>("assets/hostesses/resources/sprites/illusts/id_" + illust._IllustsID + ".png");
-                    imgIllust.sprite = sp;
+                if( loadedAssetBundle != null && string.IsNullOrEmpty(error) ){
+                    imgIllust.sprite = loadedAssetBundle.m_AssetBundle.LoadAsset<Sprite>("assets/hostesses/resources/sprites/illusts/id_" + illust._IllustsID + ".png");
                 }
 
                 // The New badge follows the card's state. IllustsAlbum changes New to Normal when

@@ -53,10 +53,10 @@ public class ProductItem : MonoBehaviour
 
 	public static Sprite GetImage (Google2u.ProductsRow product)
 	{
-		var activeVariant = string.Empty;
-		var b = AssetBundles.AssetBundleManager.GetLoadedAssetBundle ("sprites", out activeVariant);
-		if (b != null && string.IsNullOrEmpty (activeVariant)) {
-			return b.m_AssetBundle.LoadAsset<Sprite> ("assets/hostesses/resources/sprites/products/id_" + product._ProductID + ".png");
+		var error = string.Empty;
+		var loadedBundle = AssetBundles.AssetBundleManager.GetLoadedAssetBundle ("sprites", out error);
+		if (loadedBundle != null && string.IsNullOrEmpty (error)) {
+			return loadedBundle.m_AssetBundle.LoadAsset<Sprite> ("assets/hostesses/resources/sprites/products/id_" + product._ProductID + ".png");
 		}
 
 		return null;

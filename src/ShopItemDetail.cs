@@ -36,13 +36,11 @@ public class ShopItemDetail : MonoBehaviour
 
 		_shop = shop;
 
-		string variant = string.Empty;
-        LoadedAssetBundle loadedBundle = AssetBundleManager.GetLoadedAssetBundle( "sprites", out variant );
-        if ( loadedBundle != null && string.IsNullOrEmpty( variant ) )
+		string error = string.Empty;
+        LoadedAssetBundle loadedBundle = AssetBundleManager.GetLoadedAssetBundle( "sprites", out error );
+        if ( loadedBundle != null && string.IsNullOrEmpty( error ) )
         {
-           var sprite = loadedBundle.m_AssetBundle.LoadAsset<Sprite>( "assets/hostesses/resources/sprites/shops/id_" + _shop._ShopID + ".png" );
-
-			imgShop.sprite = sprite;
+           imgShop.sprite = loadedBundle.m_AssetBundle.LoadAsset<Sprite>( "assets/hostesses/resources/sprites/shops/id_" + _shop._ShopID + ".png" );
         }
 
 		txtName.text = _shop._Name;

@@ -86,9 +86,9 @@ public class ShopItemRow : MonoBehaviour
 
 	public static Sprite GetImage( ShopsRow shop )
 	{
-		string variant = string.Empty;
-        LoadedAssetBundle loadedBundle = AssetBundleManager.GetLoadedAssetBundle( "sprites", out variant );
-        if ( loadedBundle != null && string.IsNullOrEmpty( variant ) )
+		string error = string.Empty;
+        LoadedAssetBundle loadedBundle = AssetBundleManager.GetLoadedAssetBundle( "sprites", out error );
+        if ( loadedBundle != null && string.IsNullOrEmpty( error ) )
         {
            return loadedBundle.m_AssetBundle.LoadAsset<Sprite>( "assets/hostesses/resources/sprites/shops/id_" + shop._ShopID + ".png" );
 		}

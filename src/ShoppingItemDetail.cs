@@ -48,12 +48,11 @@ public class ShoppingItemDetail : MonoBehaviour
 		// 商品画像.
 		if( _item._Type != (int)ItemType.Special )
 		{
-			string variant = string.Empty;
-			LoadedAssetBundle loadedBundle = AssetBundleManager.GetLoadedAssetBundle( "sprites", out variant );
-	        if ( loadedBundle != null && string.IsNullOrEmpty( variant ) )
+			string error = string.Empty;
+			LoadedAssetBundle loadedBundle = AssetBundleManager.GetLoadedAssetBundle( "sprites", out error );
+	        if ( loadedBundle != null && string.IsNullOrEmpty( error ) )
 	        {
-	           var sprite = loadedBundle.m_AssetBundle.LoadAsset<Sprite>( "assets/hostesses/resources/sprites/items/id_" + item._ItemID + ".png" );
-				imgItem.sprite = sprite;
+	           imgItem.sprite = loadedBundle.m_AssetBundle.LoadAsset<Sprite>( "assets/hostesses/resources/sprites/items/id_" + item._ItemID + ".png" );
 	        }
 		}
 		else {

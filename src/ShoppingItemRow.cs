@@ -43,13 +43,12 @@ public class ShoppingItemRow : MonoBehaviour
 
 			if( (ItemType) item._Type != ItemType.Special )
 			{
-				string variant = string.Empty;
+				string error = string.Empty;
 				
-				LoadedAssetBundle loadedBundle = AssetBundleManager.GetLoadedAssetBundle( "sprites", out variant );
-		        if ( loadedBundle != null && string.IsNullOrEmpty( variant ) )
+				LoadedAssetBundle loadedBundle = AssetBundleManager.GetLoadedAssetBundle( "sprites", out error );
+		        if ( loadedBundle != null && string.IsNullOrEmpty( error ) )
 		        {
-		           var sprite = loadedBundle.m_AssetBundle.LoadAsset<Sprite>( "assets/hostesses/resources/sprites/items/id_" + item._ItemID + ".png" );
-					imgIcon.sprite = sprite;
+		           imgIcon.sprite = loadedBundle.m_AssetBundle.LoadAsset<Sprite>( "assets/hostesses/resources/sprites/items/id_" + item._ItemID + ".png" );
 		        }
 			}
 
