@@ -1,30 +1,30 @@
-using UnityEngine;
+/*
+ * Per-install identity: the constructor generates two random GUID strings and records the creation
+ * time, and ToString prints all three as labelled lines.
+ */
+using System;
 
-public class BGM
+public class SystemData
 {
-    public const string Table       = "table";
-    public const string Table_Event = "table_event";
-}
+    public string SecretKey = string.Empty;
 
-public class SE 
-{
-    public const string System_OK      = "system_ok";
-    public const string System_Cancel  = "system_cancel";
+    public string DeviceID = string.Empty;
 
-    public const string Text_Key_Type  = "text_key_type";
-    public const string Level_Up       = "level_up";
-    public const string Chat_Message   = "chat_message";
+    public DateTime CreatedDate = DateTime.MinValue;
 
-    public const string Heart_Get      = "heart_get";   
-    public const string Heart_Button   = "heart_button";  
+    public SystemData()
+    {
+        this.SecretKey = Guid.NewGuid().ToString();
+        this.DeviceID = Guid.NewGuid().ToString();
+        this.CreatedDate = DateTime.Now;
+    }
 
-    public const string Table_Product_Advent = "table_product_advent";
-    public const string Table_Product_Get    = "table_product_get";
-    public const string Table_Cheer          = "table_cheer";
-
-}
-
-public class LoopSE
-{
-    public const string Phone_Vibration = "phone_vibration";
+    public override string ToString()
+    {
+        string result = string.Empty;
+        result += "SecretKey  : " + this.SecretKey + "\n";
+        result += "DeviceID   : " + this.DeviceID + "\n";
+        result += "CreatedDate: " + this.CreatedDate + "\n";
+        return result;
+    }
 }
