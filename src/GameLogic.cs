@@ -84,7 +84,7 @@ public class GameLogic : MonoBehaviour {
 	/// <summary>
 	/// 携帯ブルブル演出中？
 	/// </summary>
-	bool isMoveAdVibeMode = false;
+	bool isMovieAdVibeMode = false;
 
 	/// <summary>
 	/// レジューム完了？
@@ -411,11 +411,9 @@ public class GameLogic : MonoBehaviour {
 				animeEventEffect.state.SetAnimation(0, "effect", true);
 			}
 
-			Action completed = () => {
+			DefaultUI.CurtainOpen(1, () => {
 				DefaultUI.IsActiveAMoAdNatural(true);
-			};
-
-			DefaultUI.CurtainOpen(1, completed);
+			});
 
 			// アニメーション開始
 			animeCustomer.state.SetAnimation(0, "animation", true);
@@ -686,11 +684,10 @@ public class GameLogic : MonoBehaviour {
 				animeCharacter.state.SetAnimation (2, SystemManager.SaveData.PlayerAnimation (RuiAnimeState.In), false);
 				UpdateLineBadge ();
 				CoroutineCommon.CallWaitForSeconds (0.5f, () => {
-					Action action2 = () => {
+					DefaultUI.CurtainOpen (1, () => {
 						if (Finish != null)
 							Finish ();
-					};
-					DefaultUI.CurtainOpen (1, action2);
+					});
 				});
 			};
 			DefaultUI.CurtainClose (1, action);
@@ -708,8 +705,8 @@ public class GameLogic : MonoBehaviour {
 		if (SystemManager.SaveData.TableData.CustomerChangeTimeCount <= 0) {
 			if (SystemManager.SaveData.CanCustomerSpecialEvent()) {
 
-				// isMoveAdVibeModeがtrueの場合はイベント発生イベント起床時にタイマーを初期化
-				if (isMoveAdVibeMode) {
+				// isMovieAdVibeModeがtrueの場合はイベント発生イベント起床時にタイマーを初期化
+				if (isMovieAdVibeMode) {
 					ChangeCustomer (CustomerMode.Normal);
 				} else {
 					ChangeCustomer (CustomerMode.Event_Timer);
@@ -1078,12 +1075,12 @@ public class GameLogic : MonoBehaviour {
 	/// <summary>
 	/// 携帯ブルブル演出終了
 	/// </summary>
-	void PhoneShakeFisnished() {
+	void PhoneShakeFinished() {
 		if (uiButtons [(int)ButtonIndex.Movie].GetComponent<iTween> () != null) {
 			uiButtons [(int)ButtonIndex.Movie].GetComponent<iTween> ().enabled = false;
 			uiButtons [(int)ButtonIndex.Movie].transform.localRotation = Quaternion.identity;
 		}
-		isMoveAdVibeMode = false;
+		isMovieAdVibeMode = false;
 
 		SoundManager.StopLoopSE();
 	}
@@ -1098,15 +1095,15 @@ public class GameLogic : MonoBehaviour {
 			CoroutineCommon.CallWaitForSeconds (1.0f, () => {
 				uiButtons [(int)ButtonIndex.Movie].gameObject.SetActive (true);
 
-				isMoveAdVibeMode = SystemManager.SaveData.CanMovieVibration ();
-				if (isMoveAdVibeMode) {
+				isMovieAdVibeMode = SystemManager.SaveData.CanMovieVibration ();
+				if (isMovieAdVibeMode) {
 					SystemManager.SaveData.PlayMovieVibration ();
-					iTween.ShakeRotation (uiButtons [(int)ButtonIndex.Movie].gameObject, iTween.Hash ("z", 10, "time", 10, "oncomplete", "PhoneShakeFisnished", "oncompletetarget", gameObject));
+					iTween.ShakeRotation (uiButtons [(int)ButtonIndex.Movie].gameObject, iTween.Hash ("z", 10, "time", 10, "oncomplete", "PhoneShakeFinished", "oncompletetarget", gameObject));
 					SoundManager.PlayLoopSE ("phone_vibration");
 				}
 			});
 		} else {
-			isMoveAdVibeMode = false;
+			isMovieAdVibeMode = false;
 		}
 	}
 
@@ -1115,7 +1112,7 @@ public class GameLogic : MonoBehaviour {
 	/// </summary>
 	public void OnClickMovieAd() {
 
-		PhoneShakeFisnished ();
+		PhoneShakeFinished ();
 
 		DefaultUI.MessageText(Google2uStringLocalize.GetLocalize( Languages.rowIds.MovieMessageTitle ), () => {
 
@@ -1222,7 +1219,7 @@ public class GameLogic : MonoBehaviour {
 			EnableButton (true, ButtonIndex.Phone);
 			SystemManager.SaveData.EventTicket++;
 			UpdateEventTicketBadge ();
-			DefaultUI.SpotlightUI(uiButtons[3].gameObject, Google2uStringLocalize.GetLocalize(Google2u.Languages.rowIds.TapPhone), false, true);
+			DefaultUI.SpotlightUI(uiButtons[(int)ButtonIndex.Phone].gameObject, Google2uStringLocalize.GetLocalize(Google2u.Languages.rowIds.TapPhone), false, true);
 			break;
 		case TutorialManager.Scene.MafieEvent:
 			DefaultUI.CloseTutorial ();
@@ -1297,7 +1294,7 @@ public class GameLogic : MonoBehaviour {
 			break;
 		case TutorialManager.Scene.Sales:
 			EnableButton (true, ButtonIndex.Sales);
-			DefaultUI.SpotlightUI(uiButtons[4].gameObject, Google2uStringLocalize.GetLocalize(Google2u.Languages.rowIds.TapHere), false, true);
+			DefaultUI.SpotlightUI(uiButtons[(int)ButtonIndex.Sales].gameObject, Google2uStringLocalize.GetLocalize(Google2u.Languages.rowIds.TapHere), false, true);
 			DefaultUI.CloseTutorial ();
 			DefaultUI.SetActiveBlack (true);
 			break;
@@ -1342,8 +1339,8 @@ public class GameLogic : MonoBehaviour {
 			break;
 		case 2:
 			if (SystemManager.SaveData.CanCustomerSpecialEvent ()) {
-				// isMoveAdVibeModeがtrueの場合はイベント発生イベント
-				if (isMoveAdVibeMode) {
+				// isMovieAdVibeModeがtrueの場合はイベント発生イベント
+				if (isMovieAdVibeMode) {
 					ChangeCustomer (CustomerMode.Normal);
 				} else {
 					ChangeCustomer (CustomerMode.Event_Timer);
