@@ -46,8 +46,8 @@ public class ChatItems : PopupMenuBase {
 		{
 			if(btnSkip.IsActive())
 			{
-				GameObject skipA = btnSkip.GetComponentInChildren<Text>().gameObject;
-				iTween.ColorTo(skipA, iTween.Hash("time", 1, "color", Color.clear, "looptype", iTween.LoopType.pingPong));
+				GameObject skipLabel = btnSkip.GetComponentInChildren<Text>().gameObject;
+				iTween.ColorTo(skipLabel, iTween.Hash("time", 1, "color", Color.clear, "looptype", iTween.LoopType.pingPong));
 			}
 
 				SystemManager.SaveData.LineData.Items.ForEach((LineItem lineItem) => {
@@ -282,10 +282,9 @@ public class ChatItems : PopupMenuBase {
 			contentsStock.Clear();
 
 			CoroutineCommon.CallWaitForSeconds(1, () => {
-				Action Finish = () => {
+				DefaultUI.ShowSpecialEffect(SystemManager.SpecialEvent.Complete, null, () => {
 					Show();
-				};
-				DefaultUI.ShowSpecialEffect(SystemManager.SpecialEvent.Complete, null, Finish);
+				});
 			});
 		}
 	}

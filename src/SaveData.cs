@@ -414,15 +414,15 @@ public class SaveData
                     IgaworksUnityPluginAOS.Adbrix.retention("level_4_complete");
                     AdBrixPluginIOS.Retention("level_4_complete");
                     break;
-                case 21:
+                case (int)SystemManager.SpecialEvent.TargetAmount_100000000:
                     IgaworksUnityPluginAOS.Adbrix.retention("success_100_millions");
                     AdBrixPluginIOS.Retention("success_100_millions");
                     break;
-                case 22:
+                case (int)SystemManager.SpecialEvent.TargetAmount_300000000:
                     IgaworksUnityPluginAOS.Adbrix.retention("success_300_millions");
                     AdBrixPluginIOS.Retention("success_300_millions");
                     break;
-                case 23:
+                case (int)SystemManager.SpecialEvent.Complete:
                     IgaworksUnityPluginAOS.Adbrix.retention("success_complete");
                     AdBrixPluginIOS.Retention("success_complete");
                     break;
@@ -453,8 +453,7 @@ public class SaveData
     {
         return Customers.Instance.Rows.FindAll(customer =>
         {
-            bool enable = true;
-            return customer._Enable == enable;
+            return customer._Enable;
         });
     }
 

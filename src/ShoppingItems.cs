@@ -93,7 +93,7 @@ public class ShoppingItems : PopupMenuBase
 
 			txtAppealLevel.text = string.Format(Google2uStringLocalize.GetLocalize(Languages.rowIds.StatusCharmLevelMax), currentLevel._LevelID);
 			txtAppealMeter.text = string.Format(Google2uStringLocalize.GetLocalize(Languages.rowIds.StatusNextLevel), currentAppealPoint.ToString("#,0"), nextAppealPoint.ToString("#,0"));
-			float percent = (float)currentAppealPoint / (float)nextAppealPoint;
+			float percent = (float)currentAppealPoint / nextAppealPoint;
 			imgAppealMeter.rectTransform.anchorMax = new Vector2(percent, 1f);
 			imgAppealMeter.rectTransform.anchoredPosition = Vector2.zero;
 		}
@@ -215,7 +215,7 @@ public class ShoppingItems : PopupMenuBase
 
 	private void CheckLevelUP()
 	{
-		System.Action ShoDialog = () =>
+		System.Action showDialog = () =>
 		{
 			DefaultDialog dialog = DefaultDialog.Instantiate(DialogStyle.OK, "<size=54>" + Google2uStringLocalize.GetLocalize(Languages.rowIds.CharmLevelUp) + "</size><size=48>\n" + Google2uStringLocalize.GetLocalize(Languages.rowIds.OpenChatScreen) + "</size>");
 			dialog.SetButtonYes(Google2uStringLocalize.GetLocalize(Languages.rowIds.Yes), delegate {
@@ -233,18 +233,17 @@ public class ShoppingItems : PopupMenuBase
 
             if (SystemManager.SpecialEventCheck(SystemManager.SpecialEvent.Birthday) != SystemManager.SpecialEvent.None)
             {
-				System.Action completed = () =>
+				DefaultUI.ShowSpecialEffect(SystemManager.SpecialEvent.Birthday, null, () =>
                 {
-					ShoDialog.Invoke();
-				};
-				DefaultUI.ShowSpecialEffect(SystemManager.SpecialEvent.Birthday, null, completed);
+					showDialog.Invoke();
+				});
 			}
 			else if (TutorialManager.GetScene() == TutorialManager.Scene.AppealUped)
             {
 				GameLogic.Instance().ShowTutorial();
             }
 			else
-				ShoDialog.Invoke();
+				showDialog.Invoke();
 		}
 	}
 

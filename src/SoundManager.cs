@@ -132,10 +132,10 @@ public class SoundManager : SingletonMonoBehaviour<SoundManager>
 		{
 			// Receives the error text from each bundle lookup and is reused for all three; a
 			// bundle is read only when it is non-null and this string comes back empty.
-			string _ = string.Empty;
+			string loadError = string.Empty;
 			// BGM
-			var bgmAbObj = AssetBundles.AssetBundleManager.GetLoadedAssetBundle("sounds/bgm", out _);
-			if (bgmAbObj != null && string.IsNullOrEmpty(_))
+			var bgmAbObj = AssetBundles.AssetBundleManager.GetLoadedAssetBundle("sounds/bgm", out loadError);
+			if (bgmAbObj != null && string.IsNullOrEmpty(loadError))
 			{
 				bgmAbObj.m_AssetBundle.LoadAllAssets<AudioClip>().ToList().ForEach(bgm =>
 					{
@@ -146,8 +146,8 @@ public class SoundManager : SingletonMonoBehaviour<SoundManager>
 			}
 
 			// SE
-			var seAbObj = AssetBundles.AssetBundleManager.GetLoadedAssetBundle("sounds/se", out _);
-			if (seAbObj != null && string.IsNullOrEmpty(_))
+			var seAbObj = AssetBundles.AssetBundleManager.GetLoadedAssetBundle("sounds/se", out loadError);
+			if (seAbObj != null && string.IsNullOrEmpty(loadError))
 			{
 				seAbObj.m_AssetBundle.LoadAllAssets<AudioClip>().ToList().ForEach(se =>
 					{
@@ -156,8 +156,8 @@ public class SoundManager : SingletonMonoBehaviour<SoundManager>
 			}
 
 			// LoopSE
-			var loopSeAbObj = AssetBundles.AssetBundleManager.GetLoadedAssetBundle("sounds/loopse", out _);
-			if (loopSeAbObj != null && string.IsNullOrEmpty(_))
+			var loopSeAbObj = AssetBundles.AssetBundleManager.GetLoadedAssetBundle("sounds/loopse", out loadError);
+			if (loopSeAbObj != null && string.IsNullOrEmpty(loadError))
 			{
 				loopSeAbObj.m_AssetBundle.LoadAllAssets<AudioClip>().ToList().ForEach(loop =>
 					{
