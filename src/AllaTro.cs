@@ -25,7 +25,6 @@ public class AllaTro : MonoBehaviour
 	public void OnClickURL ()
 	{
 		SoundManager.PlaySE ("system_ok", 0f);
-		string url = _appData ["url"] as string;
-		Application.OpenURL (url);
+		Application.OpenURL (_appData ["url"] as string);
 	}
 }

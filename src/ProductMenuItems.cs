@@ -23,21 +23,21 @@ public class ProductMenuItems : PopupMenuBase
 		txtMoney.text = Google2uStringLocalize.GetLocalize (Google2u.Languages.rowIds.MoneyAtHand) + "  " + SystemManager.SaveData.Money.ToString ("#,0") + Google2uStringLocalize.GetLocalize (Google2u.Languages.rowIds.Yen);
 
 		Products.Instance.Rows.ForEach (product => {
-			ProductMenuItemsRow effectItem = Instantiate (ProductMenuItemsRowPrefab);
-			effectItem.Product = product;
-			effectItem.Selected = (item) => ProductMenuSelected (item);
-			effectItem.GetComponent<RectTransform> ().SetParent (contentsParent.GetComponent<RectTransform> ());
-			effectItem.transform.localScale = Vector3.one;
-			effectItem.transform.localPosition = Vector3.zero;
+			ProductMenuItemsRow row = Instantiate (ProductMenuItemsRowPrefab);
+			row.Product = product;
+			row.Selected = (item) => ProductMenuSelected (item);
+			row.GetComponent<RectTransform> ().SetParent (contentsParent.GetComponent<RectTransform> ());
+			row.transform.localScale = Vector3.one;
+			row.transform.localPosition = Vector3.zero;
 		});
 	}
 
 	void ProductMenuSelected (ProductsRow product)
 	{
-		ShowPoductMenuDetail (product);
+		ShowProductMenuDetail (product);
 	}
 
-	void ShowPoductMenuDetail (ProductsRow product)
+	void ShowProductMenuDetail (ProductsRow product)
 	{
 		menuDetail.ShowWhisProduct (product);
 	}

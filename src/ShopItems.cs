@@ -29,7 +29,7 @@ public class ShopItems : PopupMenuBase
 				row.shop = shop;
 				row.selected = ShopRowSelected;
 
-				( row.GetComponent<RectTransform> () as Transform ).SetParent ( contentsParent.GetComponent<RectTransform>() as Transform );
+				row.GetComponent<RectTransform> ().SetParent ( contentsParent.GetComponent<RectTransform>() );
 				row.transform.localScale = Vector3.one;
 				row.transform.localPosition = Vector3.zero;
 	        });

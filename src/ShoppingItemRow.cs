@@ -6,7 +6,7 @@ using AssetBundles;
 using Google2u;
 using LitJson;
 
-public delegate void ItemDelegate( ItemsRow shop );
+public delegate void ItemDelegate( ItemsRow item );
 
 public class ShoppingItemRow : MonoBehaviour
 {

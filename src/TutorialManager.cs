@@ -81,8 +81,7 @@ public class TutorialManager : SingletonMonoBehaviour<TutorialManager>
     public static TutorialsRow GetStartTurotialsRow()
     {
         int scene = (int)GetScene();
-        var tutorialsRow = Google2u.Tutorials.Instance.Rows.Find((TutorialsRow t) => { return t._Scene == scene; });
-        return tutorialsRow;
+        return Google2u.Tutorials.Instance.Rows.Find((TutorialsRow t) => { return t._Scene == scene; });
     }
 
     public static bool IsFinished()
@@ -92,7 +91,7 @@ public class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
     public static bool IsIntroTutorials()
     {
-        return (0 <= (int)GetScene() && (int)GetScene() <= (int)Scene.FirstIntroFinish);
+        return ((int)Scene.Introduction <= (int)GetScene() && (int)GetScene() <= (int)Scene.FirstIntroFinish);
     }
 
     public static bool IsGameTutorials()

@@ -57,7 +57,7 @@ namespace Utilities
         public static void SetSpreite(this Image self, UnityEngine.Object obj)
         {
             Texture2D texture = obj as Texture2D;
-            self.sprite = Sprite.Create(obj as Texture2D, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
+            self.sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
         }
 
         #endregion
@@ -72,7 +72,7 @@ namespace Utilities
         /// <returns></returns>
         public static bool IsFree( this ItemsRow item )
         {
-            return item._Type == 1;
+            return item._Type == (int)ItemType.Free;
         }
         
         /// <summary>
