@@ -139,7 +139,7 @@ public class IllustsAlbum : PopupMenuBase
 	private void DetailShow (IllustsRow showIllusts)
 	{
 		illustDetail.SetActive (true);
-		m_easyFlow = Instantiate (EasyFlowPrefab) as EasyFlow_UGUI;
+		m_easyFlow = Instantiate (EasyFlowPrefab);
 		m_easyFlow.transform.localScale = Vector3.one * 0.5f;
 
 		// A New card is saved as Normal and both grids are rebuilt to clear its badge.

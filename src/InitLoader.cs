@@ -50,13 +50,13 @@ public Image imgMeter;				// メーター
 		}
 		imgLoading.gameObject.SetActive(true);
 
-		LoadingAseetBundles();
+		LoadingAssetBundles();
 	}
 
 /// <summary>
-/// Loadings the ase et bundles.
+/// Loadings the asset bundles.
 /// </summary>
-	private void LoadingAseetBundles()
+	private void LoadingAssetBundles()
 	{
 		// アセットバンドルの取得を最新から（サーバー上から）行う
 		AssetBundleManager.SetSourceAssetBundleURL("https://assets.example/AssetBundles/");
@@ -87,7 +87,7 @@ public Image imgMeter;				// メーター
 					"\n【リトライ】を押してください。",
 					() =>	// リトライボタン押下時
 					{
-						LoadingAseetBundles();
+						LoadingAssetBundles();
 
 						// この処理自体がモーダル画面表示用カメラの深度を上げた時点で、
 						// 深度が下がっているからもうリトライボタンは押せないって
@@ -101,9 +101,9 @@ public Image imgMeter;				// メーター
 	}
 
 /// <summary>
-/// Loadings the ase et bundles.
+/// Loadings the asset bundles.
 /// </summary>
-/// <returns>The ase et bundles.</returns>
+/// <returns>The asset bundles.</returns>
 	private IEnumerator _LoadingAssetBundles()
 	{
 		imgMeter.fillAmount = 0.98f;		// スプライトアトラス読み込みでプログレスバーが止まらないように。

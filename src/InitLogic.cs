@@ -116,8 +116,7 @@ public InitLoader initLoader;
 /// <returns>The scene.</returns>
 	IEnumerator LoadingGameScene()
 	{
-		AsyncOperation async = Application.LoadLevelAsync("game");
-		yield return async;
+		yield return Application.LoadLevelAsync("game");
 	}
 
 	/// <summary>

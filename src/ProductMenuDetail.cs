@@ -35,7 +35,7 @@ public class ProductMenuDetail : MonoBehaviour
 
 	List<CustomersRow> releasedCustomers = new List<CustomersRow> ();
 
-	public void ShowWhisProduct (ProductsRow product)
+	public void ShowWithProduct (ProductsRow product)
 	{
 		_product = product;
 		gameObject.SetActive (true);
@@ -74,12 +74,12 @@ public class ProductMenuDetail : MonoBehaviour
 			txtSellingPriceValue.text = product.GetCurrentSellingPrice ().ToString ("#,0") + Google2uStringLocalize.GetLocalize (Google2u.Languages.rowIds.Yen);
 			txtMoneyValue.text = SystemManager.SaveData.Money.ToString ("#,0") + Google2uStringLocalize.GetLocalize (Google2u.Languages.rowIds.Yen);
 			txtPurchasePriceValue.text = product.GetCurrentPurchasePrice ().ToString ("#,0") + Google2uStringLocalize.GetLocalize (Google2u.Languages.rowIds.Yen);
-			bool isEnoghMoney = SystemManager.SaveData.Money >= product.GetCurrentPurchasePrice ();
+			bool isEnoughMoney = SystemManager.SaveData.Money >= product.GetCurrentPurchasePrice ();
 			bool isMustShopLevel = SystemManager.SaveData.ShopID >= _product._ShopLevel;
-			btnPurchase.enabled = isEnoghMoney && isMustShopLevel;
+			btnPurchase.enabled = isEnoughMoney && isMustShopLevel;
 
 			btnPurchase.GetComponentsInChildren<Graphic> ().ToList ().ForEach (graphic => {
-				graphic.color = !isEnoghMoney || !isMustShopLevel ? Color.gray : Color.white;
+				graphic.color = !isEnoughMoney || !isMustShopLevel ? Color.gray : Color.white;
 			});
 
 			if (btnPurchase.enabled) {
@@ -174,14 +174,13 @@ public class ProductMenuDetail : MonoBehaviour
 		GameLogic.Instance ().header.UpdateState ();
 
 		if (SystemManager.SpecialEventCheck (SystemManager.SpecialEvent.Birthday) != SystemManager.SpecialEvent.None) {
-			System.Action action = () => {
-				ShowWhisProduct (_product);
+			DefaultUI.ShowSpecialEffect (SystemManager.SpecialEvent.Birthday, null, () => {
+				ShowWithProduct (_product);
 				DefaultUI.IsActiveAMoAdHedaer (true, false);
-			};
-			DefaultUI.ShowSpecialEffect (SystemManager.SpecialEvent.Birthday, null, action);
+			});
 		} else {
 			CoroutineCommon.CallWaitForSeconds (0.5f, () => {
-				ShowWhisProduct (_product);
+				ShowWithProduct (_product);
 			});
 		}
 	}
@@ -189,23 +188,22 @@ public class ProductMenuDetail : MonoBehaviour
 	void CheckReleaseCustomers ()
 	{
 		if (TutorialManager.IsFinished ()) {
-			var ccs = Customers.Instance.Rows.FindAll (row => {
-				bool on = true;
-				return row._CustomerID != 9 && row.IsCustomerOn () == on;
+			var onCustomers = Customers.Instance.Rows.FindAll (row => {
+				return row._CustomerID != 9 && row.IsCustomerOn ();
 			});
 
-			if (releasedCustomers.Count > 0 && ccs.Count > releasedCustomers.Count) {
+			if (releasedCustomers.Count > 0 && onCustomers.Count > releasedCustomers.Count) {
 				string customerName = string.Empty;
 				string customerHeart = string.Empty;
-				bool isCheckHerat = false;
-				ccs.Except (releasedCustomers).ToList ().ForEach (row => {
+				bool isCheckHeart = false;
+				onCustomers.Except (releasedCustomers).ToList ().ForEach (row => {
 					customerName += string.Format (Google2uStringLocalize.GetLocalize (Google2u.Languages.rowIds.Mr), Google2uStringLocalize.Name (row));
 					switch ((Customer)row._CustomerID) {
 					case Customer.HappyKitchen:
 					case Customer.Chestnut:
 					case Customer.Floor:
 					case Customer.EssenceKitchen:
-						isCheckHerat = true;
+						isCheckHeart = true;
 						customerHeart += string.Format (Google2uStringLocalize.GetLocalize (Google2u.Languages.rowIds.Mr), Google2uStringLocalize.Name (row));
 						break;
 					}
@@ -215,7 +213,7 @@ public class ProductMenuDetail : MonoBehaviour
 				customerName += Google2uStringLocalize.GetLocalize (Google2u.Languages.rowIds.ComeToTheStore);
 
 				DefaultUI.MessageText (customerName, () => {
-					if (isCheckHerat) {
+					if (isCheckHeart) {
 						customerHeart = customerHeart.Remove (customerHeart.Length - 1, 1);
 						customerHeart += Google2uStringLocalize.GetLocalize (Google2u.Languages.rowIds.GoodFloatingHeart);
 						DefaultUI.MessageText (customerHeart, () => {
@@ -229,8 +227,7 @@ public class ProductMenuDetail : MonoBehaviour
 		}
 
 		releasedCustomers = Customers.Instance.Rows.FindAll (row => {
-			bool on = true;
-			return row._CustomerID != 9 && row.IsCustomerOn () == on;
+			return row._CustomerID != 9 && row.IsCustomerOn ();
 		});
 	}
 }

@@ -39,6 +39,6 @@ public class ProductMenuItems : PopupMenuBase
 
 	void ShowProductMenuDetail (ProductsRow product)
 	{
-		menuDetail.ShowWhisProduct (product);
+		menuDetail.ShowWithProduct (product);
 	}
 }

@@ -57,7 +57,7 @@ public class Settings : PopupMenuBase
 					{
 						var appItem = Instantiate( AppsItemPrefab );
 						appItem.appData = obj;
-						( appItem.GetComponent<RectTransform>() as Transform ).SetParent( contentsParent.transform );
+						appItem.GetComponent<RectTransform>().SetParent( contentsParent.transform );
 						appItem.transform.localScale = Vector3.one;
 					}
 				}
@@ -65,26 +65,17 @@ public class Settings : PopupMenuBase
 		// fail
 			() =>
 			{
-				System.Action OnErrorDlg = () =>
-				{
-				};
-				SystemManager.ShowNetWorkErrorDialog ( string.Empty, OnErrorDlg );
+				SystemManager.ShowNetWorkErrorDialog ( string.Empty, () => { } );
 			},
 		// fail
 			( fail ) =>
 			{
-				System.Action OnErrorDlg = () =>
-				{
-				};
-				SystemManager.ShowNetWorkErrorDialog ( string.Empty, OnErrorDlg );
+				SystemManager.ShowNetWorkErrorDialog ( string.Empty, () => { } );
 			},
 		// fail
 			() =>
 			{
-				System.Action OnErrorDlg = () =>
-				{
-				};
-				SystemManager.ShowNetWorkErrorDialog ( string.Empty, OnErrorDlg );
+				SystemManager.ShowNetWorkErrorDialog ( string.Empty, () => { } );
 			}
 		);
 

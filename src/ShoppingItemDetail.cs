@@ -62,10 +62,10 @@ public class ShoppingItemDetail : MonoBehaviour
 		// お金.
 		txtHoldMoneyValue.text = SystemManager.SaveData.Money.ToString( "#,0" ) + Google2uStringLocalize.GetLocalize( Google2u.Languages.rowIds.Yen );
 		txtPriceMoneyValue.text = item._GameMoney.ToString( "#,0" ) + Google2uStringLocalize.GetLocalize( Google2u.Languages.rowIds.Yen );
-		bool isEnoghMoney = SystemManager.SaveData.Money >= item._GameMoney;
-		btnPurchase.enabled = isEnoghMoney;
+		bool isEnoughMoney = SystemManager.SaveData.Money >= item._GameMoney;
+		btnPurchase.enabled = isEnoughMoney;
 		btnPurchase.GetComponentsInChildren<Graphic>().ToList().ForEach (
-			graphic => graphic.color = isEnoghMoney ? Color.white : Color.gray
+			graphic => graphic.color = isEnoughMoney ? Color.white : Color.gray
 		);
 
 		if ( item.IsFree() )
@@ -80,10 +80,10 @@ public class ShoppingItemDetail : MonoBehaviour
 
 			txtHoldDiaValue.text = SystemManager.SaveData.Dia.ToString( "#,0" ) + Google2uStringLocalize.GetLocalize( Google2u.Languages.rowIds.Piece );
 			txtPriceDiaValue.text = item._PurchaseMoney.ToString( "#,0" ) + Google2uStringLocalize.GetLocalize( Google2u.Languages.rowIds.Piece );
-			bool isEnoghDia = SystemManager.SaveData.Dia >= item._PurchaseMoney;
-			btnDiaPurchase.enabled = isEnoghDia;
+			bool isEnoughDia = SystemManager.SaveData.Dia >= item._PurchaseMoney;
+			btnDiaPurchase.enabled = isEnoughDia;
 			btnDiaPurchase.GetComponentsInChildren<Graphic>().ToList().ForEach (
-				graphic => graphic.color = isEnoghDia ? Color.white : Color.gray
+				graphic => graphic.color = isEnoughDia ? Color.white : Color.gray
 			);
 		}
 

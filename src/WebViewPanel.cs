@@ -54,7 +54,7 @@ public class WebViewPanel : MonoBehaviour
                 _closed = closed;
                 if (isNextOpenBrowser && Application.platform == RuntimePlatform.Android)
                 {
-                    _webView.OnLoadBegin += OnLoadBegine;
+                    _webView.OnLoadBegin += OnLoadBegin;
                 }
                 // ページ読出し完了時通知関数を登録
                 _webView.OnLoadComplete += this.OnLoadComplete;
@@ -77,7 +77,7 @@ public class WebViewPanel : MonoBehaviour
         }
     }
 
-    void OnLoadBegine(UniWebView webView, string loadingUrl)
+    void OnLoadBegin(UniWebView webView, string loadingUrl)
     {
         if( defaultURL != loadingUrl)
         {
