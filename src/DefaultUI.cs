@@ -121,10 +121,10 @@ public class DefaultUI : MonoBehaviour
 
         if ( Application.platform == RuntimePlatform.Android )
         {
-            webViewSquare.OnLoadBegin += OnLoadBegine;
+            webViewSquare.OnLoadBegin += OnLoadBegin;
         }
     }
-    void OnLoadBegine ( UniWebView webView, string loadingUrl )
+    void OnLoadBegin ( UniWebView webView, string loadingUrl )
     {
         if ( 0 < loadingUrl.IndexOf ( "d.amoad.com" ) )
         {
@@ -208,21 +208,18 @@ public class DefaultUI : MonoBehaviour
         () =>
         {
             dialog.Dismiss ();
-            Action close = Close;
-            SystemManager.ShowNetWorkErrorDialog ( string.Empty, close );
+            SystemManager.ShowNetWorkErrorDialog ( string.Empty, Close );
         },
         ( _fail ) =>
         {
 
             dialog.Dismiss ();
-            Action close = Close;
-            SystemManager.ShowNetWorkErrorDialog ( string.Empty, close );
+            SystemManager.ShowNetWorkErrorDialog ( string.Empty, Close );
         },
         () =>
         {
             dialog.Dismiss ();
-            Action close = Close;
-            SystemManager.ShowNetWorkErrorDialog ( string.Empty, close );
+            SystemManager.ShowNetWorkErrorDialog ( string.Empty, Close );
         } );
     }
     // 特殊演出再生の実行
@@ -288,21 +285,19 @@ public class DefaultUI : MonoBehaviour
 
         ShowIllustAnimation ( style, () =>
         {
-            Action c = () =>
+            CurtainClose ( 1.0f, () =>
             {
                 CoroutineCommon.CallWaitForSeconds ( 1.0f, () =>
                  {
-                     Action d = () =>
+                     CurtainOpen ( 1.0f, () =>
                      {
                          SetActiveBlack ( false );
                          GameLogic.Instance ().IsCharacterChangeWait = false;
                          if ( IsOpenMenus ) { CameraSPEffect.enabled = false;}
                          if ( Finish != null ) { Finish (); }
-                     };
-                     CurtainOpen ( 1.0f, d );
+                     } );
                  } );
-            };
-            CurtainClose ( 1.0f, c );
+            } );
         } );
 
     }
@@ -334,7 +329,7 @@ public class DefaultUI : MonoBehaviour
         {
             case ( SystemManager.SpecialEvent.TargetAmount_100000000 ):
             case ( SystemManager.SpecialEvent.TargetAmount_300000000 ):
-                ShowIllust.Style style = ( ShowIllust.Style ) ( specialEvent == SystemManager.SpecialEvent.TargetAmount_100000000 ? 21 : 22 );
+                ShowIllust.Style style = specialEvent == SystemManager.SpecialEvent.TargetAmount_100000000 ? ShowIllust.Style.TargetAmount_1 : ShowIllust.Style.TargetAmount_2;
                 ShowIllustAnimation ( style, () => { if ( Finish != null ) { Finish (); } } );
                 break;
         }
@@ -711,14 +706,14 @@ public class DefaultUI : MonoBehaviour
     /// <summary>
     /// ログインボーナスを表示する
     /// </summary>
-    /// <param name="onCmpletion">操作完了後に呼ばれるコールバック</param>
-    public static void ShowLoginBonus ( Action onCmpletion )
+    /// <param name="onCompletion">操作完了後に呼ばれるコールバック</param>
+    public static void ShowLoginBonus ( Action onCompletion )
     {
         if ( FindObjectOfType<LoginBonusPanel> () != null ) { return; }
 
         _OpenMenu ( false, false );
         var instance = Instantiate ( _instance.LoginBonusPanelPref ).GetComponent<LoginBonusPanel> ();
-        instance.Show ( onCmpletion );
+        instance.Show ( onCompletion );
     }
 
     #endregion
@@ -884,7 +879,7 @@ public class DefaultUI : MonoBehaviour
         }
         else
         {
-            new List<GameObject> ( spotLightObjects ).ForEach ( ( obje ) => { ResetSpotlightUI ( obje ); } );
+            new List<GameObject> ( spotLightObjects ).ForEach ( ( spotlightObject ) => { ResetSpotlightUI ( spotlightObject ); } );
         }
     }
 

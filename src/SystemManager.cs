@@ -393,8 +393,7 @@ public class SystemManager : SingletonMonoBehaviour<SystemManager>
 
     private static string GetBasePath()
     {
-        string basePath = Application.persistentDataPath;
-        return basePath;
+        return Application.persistentDataPath;
     }
 
     public static string GetSaveDataPath()
@@ -518,7 +517,7 @@ public class SystemManager : SingletonMonoBehaviour<SystemManager>
         int rate = 0;
         if (numerator > 0)
         {
-            rate = (int)(((float)numerator / (float)denominator) * 100.0f);
+            rate = (int)(((float)numerator / denominator) * 100.0f);
             if (rate > 100)
             {
                 rate = 100;
@@ -535,12 +534,12 @@ public class SystemManager : SingletonMonoBehaviour<SystemManager>
             var nextLevel = Google2u.Levels.Instance.Rows.Find((Google2u.LevelsRow lv) => { return lv._LevelID == currentLevelsRow._LevelID + 1; });
             if (nextLevel != null)
             {
-                int maxAppealPoint = SaveData.AppealPoint - currentLevelsRow._AppealPoint;
-                int surplusAppealPoint = nextLevel._AppealPoint - currentLevelsRow._AppealPoint;
-                if (surplusAppealPoint <= (maxAppealPoint + SurplusAppealPoint))
+                int currentAppealPoint = SaveData.AppealPoint - currentLevelsRow._AppealPoint;
+                int nextAppealPoint = nextLevel._AppealPoint - currentLevelsRow._AppealPoint;
+                if (nextAppealPoint <= (currentAppealPoint + SurplusAppealPoint))
                 {
                     // 超えた時
-                    int spendAppealPoint = surplusAppealPoint - maxAppealPoint;
+                    int spendAppealPoint = nextAppealPoint - currentAppealPoint;
                     SaveData.AddAppealPoint(spendAppealPoint);
                     SaveData.UnlockCurrentLevelIllust();
                     SaveData.LineData.SetItem("Level", SaveData.CurrentLevel()._LevelID);
@@ -691,11 +690,10 @@ public class SystemManager : SingletonMonoBehaviour<SystemManager>
             }
             else
             {
-                Action Retry = () =>
+                ShowNetWorkErrorDialog(Retry: () =>
                 {
                     NetworkConnection(url, Done, ConnectError, Fail, Disposed);
-                };
-                ShowNetWorkErrorDialog(Retry: Retry);
+                });
             }
         }
         else
@@ -722,11 +720,10 @@ public class SystemManager : SingletonMonoBehaviour<SystemManager>
                 }
                 else
                 {
-                    Action Retry = () =>
+                    ShowNetWorkErrorDialog(Retry: () =>
                     {
                         NetworkConnection(url, Done, ConnectError, Fail, Disposed);
-                    };
-                    ShowNetWorkErrorDialog(Retry: Retry);
+                    });
                 }
             };
             client.OnDisposed = () =>
@@ -737,11 +734,10 @@ public class SystemManager : SingletonMonoBehaviour<SystemManager>
                 }
                 else
                 {
-                    Action Retry = () =>
+                    ShowNetWorkErrorDialog(Retry: () =>
                     {
                         NetworkConnection(url, Done, ConnectError, Fail, Disposed);
-                    };
-                    ShowNetWorkErrorDialog(Retry: Retry);
+                    });
                 }
             };
             client.Request();
