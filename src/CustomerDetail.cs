@@ -13,7 +13,7 @@ public class CustomerDetail : MonoBehaviour
     public ProductMenuItemsRow ProductMenuItemsRowPrefab;
     public ShareItems shareItems;
 
-    public void ShowWhisCustomer(Google2u.CustomersRow customer)
+    public void ShowWithCustomer(Google2u.CustomersRow customer)
     {
         gameObject.SetActive(true);
         var customerCamera = GameObject.Find("CustomerCamera");

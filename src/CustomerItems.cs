@@ -27,6 +27,6 @@ public class CustomerItems : PopupMenuBase
 
     void ShowCustomerDetail(Google2u.CustomersRow customer)
     {
-        customerDetail.ShowWhisCustomer(customer);
+        customerDetail.ShowWithCustomer(customer);
     }
 }

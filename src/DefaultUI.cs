@@ -254,7 +254,7 @@ public class DefaultUI : MonoBehaviour
         GameLogic.Instance ().IsCharacterChangeWait = true;
         if ( IsOpenMenus )
         {
-            IsActiveAMoAdHedaer ( false );
+            IsActiveAMoAdHeader ( false );
             CameraSPEffect.enabled = true;
         }
 
@@ -365,7 +365,7 @@ public class DefaultUI : MonoBehaviour
     {
         _instance.cameraSpotlight.gameObject.SetActive ( true );
         _instance.boyCanvas.gameObject.SetActive ( true );
-        _instance.messageBox.Show ( TutorialManager.GetStartTurotialsRow (),
+        _instance.messageBox.Show ( TutorialManager.GetStartTutorialsRow (),
         () =>
         {
             if ( spotLightObjects.Count == 0 )
@@ -509,7 +509,7 @@ public class DefaultUI : MonoBehaviour
 
     static void _OpenMenu ( bool showHeaderAD = true, bool showInterAD = true )
     {
-        IsActiveAMoAdHedaer ( showHeaderAD );
+        IsActiveAMoAdHeader ( showHeaderAD );
         IsActiveAMoAdNatural ( false );
         SetActiveFooter ( false );
         IsOpenMenus = true;
@@ -593,7 +593,7 @@ public class DefaultUI : MonoBehaviour
             }
         }
 
-        IsActiveAMoAdHedaer ( false );
+        IsActiveAMoAdHeader ( false );
     }
 
     /// <summary>
@@ -721,7 +721,7 @@ public class DefaultUI : MonoBehaviour
     /// <summary>
     /// AMoAdヘッダー
     /// </summary>
-    public static void IsActiveAMoAdHedaer ( bool isActive, bool isBackground = false )
+    public static void IsActiveAMoAdHeader ( bool isActive, bool isBackground = false )
     {
         if ( TutorialManager.IsFinished () )
         {

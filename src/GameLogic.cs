@@ -322,7 +322,7 @@ public class GameLogic : MonoBehaviour {
 			if(TutorialManager.IsFinished())
 				CheckLoginBonus(() => {
 					uiButtons [(int)ButtonIndex.Sales].gameObject.SetActive (SystemManager.SaveData.IsShareBonus ());
-					DefaultUI.IsActiveAMoAdHedaer (true,true);
+					DefaultUI.IsActiveAMoAdHeader (true,true);
 					DefaultUI.IsActiveAMoAdNatural (true);
 					CheckMovieEvent ();
 				});
@@ -331,7 +331,7 @@ public class GameLogic : MonoBehaviour {
 			pausingDateTime = DateTime.Now;
 			SystemManager.SetSaveData ();
 			if(TutorialManager.IsFinished()) {
-				DefaultUI.IsActiveAMoAdHedaer (false,false);
+				DefaultUI.IsActiveAMoAdHeader (false,false);
 				DefaultUI.IsActiveAMoAdNatural (false);
 			}
 		}
@@ -1360,7 +1360,7 @@ public class GameLogic : MonoBehaviour {
 			break;
 		case 5:
 			PlayerPrefs.DeleteAll ();
-			SystemManager.SaveData.Initalize ();
+			SystemManager.SaveData.Initialize ();
 			Application.LoadLevel ("init");
 			break;
 		}

@@ -62,7 +62,7 @@ public InitLoader initLoader;
 						AdBrixPluginIOS.FirstTimeExperience("initialize");
 
 						// セーブ時のチュートリアルフラグを折る前に初期フラグを設定（初回限定動作であったり）
-						SystemManager.SaveData.Initalize();
+						SystemManager.SaveData.Initialize();
 
 						TutorialManager.SetScene(TutorialManager.Scene.Introduction);
 						DefaultUI.SetActiveFooter(false);
@@ -70,7 +70,7 @@ public InitLoader initLoader;
 					}
 					else if (TutorialManager.IsGameTutorials() == true)
 					{
-						SystemManager.SaveData.Initalize();
+						SystemManager.SaveData.Initialize();
 
 						TutorialManager.SetScene(TutorialManager.Scene.GameIntro);
 						SoundManager.PlayBGM("table");

@@ -53,7 +53,7 @@ public MessageBox messageBoxInput;						// ボーイと店内
 
 			DefaultUI.BlackFadeIn(3, () => {
 				messageBoxInput.gameObject.SetActive(true);
-				messageBoxInput.Show(TutorialManager.GetStartTurotialsRow(), () => {
+				messageBoxInput.Show(TutorialManager.GetStartTutorialsRow(), () => {
 					TutorialManager.NextScene();
 
 					messageBoxInput.gameObject.SetActive(false);
@@ -83,7 +83,7 @@ public MessageBox messageBoxInput;						// ボーイと店内
 
 			DefaultUI.BlackFadeIn(5, () => {
 				messageBoxIntro.gameObject.SetActive(true);
-				messageBoxIntro.Show(TutorialManager.GetStartTurotialsRow(), () => {
+				messageBoxIntro.Show(TutorialManager.GetStartTutorialsRow(), () => {
 					TutorialManager.NextScene();
 					FadeManager.LoadLevel("intro", 1.0f);
 				}, () => {
@@ -105,7 +105,7 @@ public MessageBox messageBoxInput;						// ボーイと店内
 			messageBoxInput.gameObject.SetActive(false);
 			CoroutineCommon.CallWaitForSeconds(1, () => {
 				messageBoxInput.gameObject.SetActive(true);
-				messageBoxInput.Show(TutorialManager.GetStartTurotialsRow(), () => {
+				messageBoxInput.Show(TutorialManager.GetStartTutorialsRow(), () => {
 					TutorialManager.NextScene();
 					messageBoxInput.gameObject.SetActive(false);
 					CoroutineCommon.CallWaitForSeconds(0.5f, () => Start());
@@ -126,7 +126,7 @@ public MessageBox messageBoxInput;						// ボーイと店内
 			messageBoxInput.gameObject.SetActive(false);
 			CoroutineCommon.CallWaitForSeconds(0.5f, () => {
 				messageBoxInput.gameObject.SetActive(true);
-				messageBoxInput.Show(TutorialManager.GetStartTurotialsRow(), () => {
+				messageBoxInput.Show(TutorialManager.GetStartTutorialsRow(), () => {
 					TutorialManager.NextScene();
 					messageBoxInput.gameObject.SetActive(false);
 					inputFrame.SetActive(true);
@@ -142,7 +142,7 @@ public MessageBox messageBoxInput;						// ボーイと店内
 			ruiAnimation.gameObject.SetActive(false);
 			CoroutineCommon.CallWaitForSeconds(0.5f, () => {
 				messageBoxInput.gameObject.SetActive(true);
-				messageBoxInput.Show(TutorialManager.GetStartTurotialsRow(), () => {
+				messageBoxInput.Show(TutorialManager.GetStartTutorialsRow(), () => {
 					TutorialManager.NextScene();
 					messageBoxInput.gameObject.SetActive(false);
 					CoroutineCommon.CallWaitForSeconds(0.5f, () => Start());
@@ -154,7 +154,7 @@ public MessageBox messageBoxInput;						// ボーイと店内
 			ruiAnimation.gameObject.SetActive(true);
 			CoroutineCommon.CallWaitForSeconds(0.5f, () => {
 				messageBoxInput.gameObject.SetActive(true);
-				messageBoxInput.Show(TutorialManager.GetStartTurotialsRow(), () => {
+				messageBoxInput.Show(TutorialManager.GetStartTutorialsRow(), () => {
 					TutorialManager.NextScene();
 					messageBoxInput.gameObject.SetActive(false);
 					CoroutineCommon.CallWaitForSeconds(0.5f, () => Start());
@@ -178,7 +178,7 @@ public MessageBox messageBoxInput;						// ボーイと店内
 			CoroutineCommon.CallWaitForSeconds(1, () => {
 				messageBoxInput.gameObject.SetActive(true);
 				boyAnimation.state.SetAnimation(0, "talk", true);
-				messageBoxInput.Show(TutorialManager.GetStartTurotialsRow(), () => {
+				messageBoxInput.Show(TutorialManager.GetStartTutorialsRow(), () => {
 					boyAnimation.state.SetAnimation(0, "wait", true);
 					CoroutineCommon.CallWaitForSeconds(1, () => {
 						TutorialManager.NextScene();
@@ -206,7 +206,7 @@ public MessageBox messageBoxInput;						// ボーイと店内
 			inputFrame.SetActive(false);
 
 			messageBoxInput.gameObject.SetActive(true);
-			messageBoxInput.Show(TutorialManager.GetStartTurotialsRow(), () => {
+			messageBoxInput.Show(TutorialManager.GetStartTutorialsRow(), () => {
 				messageBoxInput.gameObject.SetActive(false);
 				TutorialManager.NextScene();
 				CoroutineCommon.CallWaitForSeconds(0.5f, () => Start());

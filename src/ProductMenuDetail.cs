@@ -176,7 +176,7 @@ public class ProductMenuDetail : MonoBehaviour
 		if (SystemManager.SpecialEventCheck (SystemManager.SpecialEvent.Birthday) != SystemManager.SpecialEvent.None) {
 			DefaultUI.ShowSpecialEffect (SystemManager.SpecialEvent.Birthday, null, () => {
 				ShowWithProduct (_product);
-				DefaultUI.IsActiveAMoAdHedaer (true, false);
+				DefaultUI.IsActiveAMoAdHeader (true, false);
 			});
 		} else {
 			CoroutineCommon.CallWaitForSeconds (0.5f, () => {

@@ -1,5 +1,5 @@
 /*
- * Holds one player's saved game state and the rules that read and change it. Initalize sets a new
+ * Holds one player's saved game state and the rules that read and change it. Initialize sets a new
  * game's defaults. Each timing check pairs with a Take or Play method that stamps the current
  * time, so the check turns true again only after the shop's wait has passed. Lookups join the
  * saved IDs to the Google2u table singletons. ResumeTableItems uses LastDateTime, set by
@@ -60,7 +60,7 @@ public class SaveData
     public List<ProductLevel> ProductLevels = new List<ProductLevel>();
 
     /// <summary>
-    /// Item IDs the player may see; Initalize seeds item 1 and each purchase adds the next ID.
+    /// Item IDs the player may see; Initialize seeds item 1 and each purchase adds the next ID.
     /// </summary>
     public List<int> CanPurchaseItemIDs = new List<int>();
 
@@ -74,10 +74,10 @@ public class SaveData
 
     public SaveData()
     {
-        // SystemData is created only here, so later Initalize calls reset progress but keep its
+        // SystemData is created only here, so later Initialize calls reset progress but keep its
         // generated IDs and creation date.
         this.SystemData = new SystemData();
-        this.Initalize();
+        this.Initialize();
     }
 
     /// <summary>
@@ -85,7 +85,7 @@ public class SaveData
     /// points, level 1, shop 1, one new illust, three starter products and item 1. Dia and UserName
     /// are left as they are, except that debug builds set large Dia and Money balances.
     /// </summary>
-    public void Initalize()
+    public void Initialize()
     {
         this.TableData = new TableData();
         this.LineData = new LineData();

@@ -77,7 +77,7 @@ public class ShopItems : PopupMenuBase
 					{
 						System.Action callBack = () =>
 						{
-							DefaultUI.IsActiveAMoAdHedaer ( true, false );
+							DefaultUI.IsActiveAMoAdHeader ( true, false );
 						};
 					DefaultUI.ShowSpecialEffect( SystemManager.SpecialEvent.Birthday,  null, callBack );
 					}

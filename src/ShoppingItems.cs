@@ -280,14 +280,14 @@ public class ShoppingItems : PopupMenuBase
 			}
 			else
             {
-				StartCoroutine(AnimationMeter(SystemManager.SurplusAppealPoint, PurchaseFinised));
+				StartCoroutine(AnimationMeter(SystemManager.SurplusAppealPoint, PurchaseFinished));
 			}
 		}
 		else
-			PurchaseFinised();
+			PurchaseFinished();
 	}
 
-	private void PurchaseFinised()
+	private void PurchaseFinished()
     {
 		SystemManager.SaveData.AddAppealPoint(SystemManager.SurplusAppealPoint);
 

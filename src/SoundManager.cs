@@ -21,7 +21,7 @@ public class SoundManager : SingletonMonoBehaviour<SoundManager>
 	/// At most this many pool sources may play the same clip at once; a further request is dropped,
 	/// not queued.
 	/// </summary>
-	private const int MaxDupliateSESize = 3;
+	private const int MaxDuplicateSESize = 3;
 
 	// BGM・SEVolume保存用のキー
 	const string KeyBGM = "SoundVolume_BGM";
@@ -209,7 +209,7 @@ public class SoundManager : SingletonMonoBehaviour<SoundManager>
 
 		// Example: if 3 sources already play the same clip, playCount is 3 and nothing plays; it
 		// is also dropped when all 10 sources are busy, since the loop finds no free one.
-		if (playCount < MaxDupliateSESize)
+		if (playCount < MaxDuplicateSESize)
 		{
 			foreach (var seSource in _seSourceList)
 			{

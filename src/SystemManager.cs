@@ -140,9 +140,9 @@ public class SystemManager : SingletonMonoBehaviour<SystemManager>
     private void Start()
     {
         LoadingSaveData();
-        if (!IsRegistedUser())
+        if (!IsRegisteredUser())
         {
-            RegistedUserData();
+            RegisterUserData();
         }
         // 全体アップデート
         FirstUpdateAction(() =>
@@ -499,12 +499,12 @@ public class SystemManager : SingletonMonoBehaviour<SystemManager>
         return result;
     }
 
-    public static bool IsRegistedUser()
+    public static bool IsRegisteredUser()
     {
         return SaveData != null;
     }
 
-    public static void RegistedUserData()
+    public static void RegisterUserData()
     {
         PlayerPrefs.DeleteAll();
         TutorialManager.SetScene(TutorialManager.Scene.FirstIntro);

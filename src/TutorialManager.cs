@@ -78,7 +78,7 @@ public class TutorialManager : SingletonMonoBehaviour<TutorialManager>
         SetScene((Scene)nextScene);
     }
 
-    public static TutorialsRow GetStartTurotialsRow()
+    public static TutorialsRow GetStartTutorialsRow()
     {
         int scene = (int)GetScene();
         return Google2u.Tutorials.Instance.Rows.Find((TutorialsRow t) => { return t._Scene == scene; });

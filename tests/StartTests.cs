@@ -130,7 +130,7 @@ public class StartTests
     }
 
     [Fact]
-    public void InitalizeResetsProgressButKeepsGemsNameAndIds()
+    public void InitializeResetsProgressButKeepsGemsNameAndIds()
     {
         Game.StartNew(0);
         TutorialManager.SetScene(Scene.Completed);
@@ -139,7 +139,7 @@ public class StartTests
         s.UnlockIllusts.Add(new UnlockIllust { IllustID = 5 });
         s.CanPurchaseItemIDs.Add(2);
         s.TableData.TableItems.Add(new TableItem());
-        s.Initalize();
+        s.Initialize();
 
         Assert.Equal((0L, 9, "花子", 1, 1, 0, 0), (s.Money, s.Dia, s.UserName, s.ShopID, s.AppealLevel, s.AppealPoint, s.EventTicket));
         Assert.Same(ids, s.SystemData);

@@ -147,7 +147,7 @@ public class TutorialTests
         for (var scene = Scene.Introduction; scene < Scene.Completed; scene++)
         {
             Assert.Equal(scene, TutorialManager.GetScene());
-            Assert.NotNull(TutorialManager.GetStartTurotialsRow());   // every scene up to Outro has its pages
+            Assert.NotNull(TutorialManager.GetStartTutorialsRow());   // every scene up to Outro has its pages
             TutorialManager.NextScene();
         }
         Assert.True(TutorialManager.IsFinished());

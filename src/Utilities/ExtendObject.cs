@@ -54,7 +54,7 @@ namespace Utilities
         /// </summary>
         /// <param name="self"></param>
         /// <param name="obj"></param>
-        public static void SetSpreite(this Image self, UnityEngine.Object obj)
+        public static void SetSprite(this Image self, UnityEngine.Object obj)
         {
             Texture2D texture = obj as Texture2D;
             self.sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
