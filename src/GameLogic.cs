@@ -74,7 +74,7 @@ public class GameLogic : MonoBehaviour {
 	[SerializeField]
 	private GameObject prAppsParent;
 	[SerializeField]
-	private AllaTro prAppPrefab;
+	private AppsItem prAppPrefab;
 
 	[Header("Table")]
 	public ProductItem ProductItemPrefab;

@@ -20,7 +20,7 @@ public class Settings : PopupMenuBase
 	public ShareItems shareItems;
 
 	public WebViewPanel WebViewPanelPrefab;
-	public AllaTro AppsItemPrefab;
+	public AppsItem AppsItemPrefab;
 
 	protected override void ShowMenu ()
 	{

@@ -30,7 +30,7 @@ public class SettingsTests
         var settings = Game.Find<Settings>();
         Assert.EndsWith("1.4.0", settings.txtVersion.text);
         Assert.Equal("Taro", settings.inputName.text);
-        Assert.Equal(3, settings.contentsParent.GetComponentsInChildren<AllaTro>().Length);   // apps.json's apps
+        Assert.Equal(3, settings.contentsParent.GetComponentsInChildren<AppsItem>().Length);   // apps.json's apps
 
         Game.Run("type", "tap Settings.OnClickInputDone");
         Assert.Equal("Taro", Save.UserName);
@@ -145,10 +145,10 @@ public class SettingsTests
     public void OtherAppsBannerListsAppPrAppsWithIconsAndOpensThem()
     {
         Game.StartFinished();
-        var apps = Game.Find<GameLogic>().GetComponentsInChildren<AllaTro>();
+        var apps = Game.Find<GameLogic>().GetComponentsInChildren<AppsItem>();
         Assert.Equal(new[] { "パズルゲーム", "カフェ経営ゲーム" }, apps.Select(a => a.txtAppTitle.text));
         Assert.All(apps, a => Assert.True(a.imgAppIcon.enabled && a.imgAppIcon.sprite != null));
-        Assert.Contains("[url] https://apps.example/android/cafe", Game.Run("tap AllaTro#1.OnClickURL"));
+        Assert.Contains("[url] https://apps.example/android/cafe", Game.Run("tap AppsItem#1.OnClickURL"));
     }
 
     // ---- rules

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
 
-public class AllaTro : MonoBehaviour
+public class AppsItem : MonoBehaviour
 {
 	public Image imgAppIcon;
 	public Text txtAppTitle;
