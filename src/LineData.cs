@@ -138,12 +138,10 @@ public class LineItem
     /// </summary>
     public List<LinesRow> GetLinesRows()
     {
-        List<LinesRow> linesRow = Lines.Instance.Rows.FindAll(obj =>
+        return Lines.Instance.Rows.FindAll(obj =>
         {
             return obj._EventType == this.EventType && obj._EventValue == this.EventValue;
         });
-
-        return linesRow;
     }
 
     public override string ToString()

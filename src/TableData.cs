@@ -50,9 +50,9 @@ public class TableData
         result += "ProductCallTimeCount    : " + this.ProductCallTimeCount.ToString() + "\n";
         result += "CustomerChangeTimeCount : " + this.CustomerChangeTimeCount.ToString() + "\n";
 
-        foreach (var i in this.TableItems)
+        foreach (var item in this.TableItems)
         {
-            result += i.ToString();
+            result += item.ToString();
         }
 
         return result;

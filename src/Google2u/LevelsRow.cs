@@ -5,7 +5,7 @@ namespace Google2u{
   public class LevelsRow:IGoogle2uRow{
     public int _LevelID;
     public int _AppealPoint;
-    private static System.Collections.Generic.Dictionary<string,int> mem;
+    private static System.Collections.Generic.Dictionary<string,int> columnIndexByName;
     public LevelsRow (string __ID, string __LevelID, string __AppealPoint)
     {
       int __LevelID_int;
@@ -43,15 +43,15 @@ namespace Google2u{
     public string GetStringData(string colID){
       string retVal = string.Empty;
       if (colID != null){
-        if (mem == null ){
-              mem = new System.Collections.Generic.Dictionary<string, int>(2) {
+        if (columnIndexByName == null ){
+              columnIndexByName = new System.Collections.Generic.Dictionary<string, int>(2) {
                 { "LevelID", 0 },
       { "AppealPoint", 1 },
 };
 }
 
 int index;
-if( mem.TryGetValue(colID, out index)){
+if( columnIndexByName.TryGetValue(colID, out index)){
         retVal = GetStringDataByIndex(index);
 }
       }

@@ -8,7 +8,7 @@ namespace Google2u{
     public int _EventValue;
     public string _MessageType;
     public string _MessageValue;
-    private static System.Collections.Generic.Dictionary<string,int> mem;
+    private static System.Collections.Generic.Dictionary<string,int> columnIndexByName;
     public LinesRow (string __ID, string __LineID, string __EventType, string __EventValue, string __MessageType, string __MessageValue)
     {
       int __LineID_int;
@@ -59,8 +59,8 @@ namespace Google2u{
     public string GetStringData(string colID){
       string retVal = string.Empty;
       if (colID != null){
-        if (mem == null ){
-              mem = new System.Collections.Generic.Dictionary<string, int>(5) {
+        if (columnIndexByName == null ){
+              columnIndexByName = new System.Collections.Generic.Dictionary<string, int>(5) {
                 { "LineID", 0 },
       { "EventType", 1 },
       { "EventValue", 2 },
@@ -70,7 +70,7 @@ namespace Google2u{
 }
 
 int index;
-if( mem.TryGetValue(colID, out index)){
+if( columnIndexByName.TryGetValue(colID, out index)){
         retVal = GetStringDataByIndex(index);
 }
       }

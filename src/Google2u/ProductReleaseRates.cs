@@ -6,7 +6,7 @@ namespace Google2u{
     public string _ProductID;
     public string _Level;
     public string _Ratio;
-    private static System.Collections.Generic.Dictionary<string,int> mem;
+    private static System.Collections.Generic.Dictionary<string,int> columnIndexByName;
     public ProductReleaseRatesRow (string __ID, string __ProductID, string __Level, string __Ratio)
     {
       _ProductID = __ProductID.Trim();
@@ -35,8 +35,8 @@ namespace Google2u{
     public string GetStringData(string colID){
       string retVal = string.Empty;
       if (colID != null){
-        if (mem == null ){
-              mem = new System.Collections.Generic.Dictionary<string, int>(3) {
+        if (columnIndexByName == null ){
+              columnIndexByName = new System.Collections.Generic.Dictionary<string, int>(3) {
                 { "ProductID", 0 },
       { "Level", 1 },
       { "Ratio", 2 },
@@ -44,7 +44,7 @@ namespace Google2u{
 }
 
 int index;
-if( mem.TryGetValue(colID, out index)){
+if( columnIndexByName.TryGetValue(colID, out index)){
         switch(index){
           case 0:
         retVal = _ProductID.ToString();

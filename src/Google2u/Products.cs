@@ -8,7 +8,7 @@ namespace Google2u{
     public string _Name;
     public int _Type;
     public int _ShopLevel;
-    private static System.Collections.Generic.Dictionary<string,int> mem;
+    private static System.Collections.Generic.Dictionary<string,int> columnIndexByName;
     public ProductsRow (string __ID, string __ProductID, string __Name, string __Type, string __ShopLevel)
     {
       int __ProductID_int;
@@ -62,8 +62,8 @@ namespace Google2u{
     public string GetStringData(string colID){
       string retVal = string.Empty;
       if (colID != null){
-        if (mem == null ){
-              mem = new System.Collections.Generic.Dictionary<string, int>(4) {
+        if (columnIndexByName == null ){
+              columnIndexByName = new System.Collections.Generic.Dictionary<string, int>(4) {
                 { "ProductID", 0 },
       { "Name", 1 },
       { "Type", 2 },
@@ -72,7 +72,7 @@ namespace Google2u{
 }
 
 int index;
-if( mem.TryGetValue(colID, out index)){
+if( columnIndexByName.TryGetValue(colID, out index)){
         switch(index){
           case 0:
         retVal = _ProductID.ToString();

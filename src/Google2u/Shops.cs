@@ -8,7 +8,7 @@ namespace Google2u{
     public int _UnlockLevel;
     public int _Cost;
     public int _TableSize;
-    private static System.Collections.Generic.Dictionary<string,int> mem;
+    private static System.Collections.Generic.Dictionary<string,int> columnIndexByName;
     public ShopsRow (string __ID, string __ShopID, string __Name, string __UnlockLevel, string __Cost, string __TableSize)
     {
       int __ShopID_int;
@@ -73,8 +73,8 @@ namespace Google2u{
     public string GetStringData(string colID){
       string retVal = string.Empty;
       if (colID != null){
-        if (mem == null ){
-              mem = new System.Collections.Generic.Dictionary<string, int>(5) {
+        if (columnIndexByName == null ){
+              columnIndexByName = new System.Collections.Generic.Dictionary<string, int>(5) {
                 { "ShopID", 0 },
       { "Name", 1 },
       { "UnlockLevel", 2 },
@@ -84,7 +84,7 @@ namespace Google2u{
 }
 
 int index;
-if( mem.TryGetValue(colID, out index)){
+if( columnIndexByName.TryGetValue(colID, out index)){
         switch(index){
           case 0:
         retVal = _ShopID.ToString();

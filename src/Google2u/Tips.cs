@@ -5,7 +5,7 @@ namespace Google2u{
   public class TipsRow:IGoogle2uRow{
     public int _TipsID;
     public string _Value;
-    private static System.Collections.Generic.Dictionary<string,int> mem;
+    private static System.Collections.Generic.Dictionary<string,int> columnIndexByName;
     public TipsRow (string __ID, string __TipsID, string __Value)
     {
       int __TipsID_int;
@@ -37,15 +37,15 @@ namespace Google2u{
     public string GetStringData(string colID){
       string retVal = string.Empty;
       if (colID != null){
-        if (mem == null ){
-              mem = new System.Collections.Generic.Dictionary<string, int>(2) {
+        if (columnIndexByName == null ){
+              columnIndexByName = new System.Collections.Generic.Dictionary<string, int>(2) {
                 { "TipsID", 0 },
       { "Value", 1 },
 };
 }
 
 int index;
-if( mem.TryGetValue(colID, out index)){
+if( columnIndexByName.TryGetValue(colID, out index)){
         switch(index){
           case 0:
         retVal = _TipsID.ToString();

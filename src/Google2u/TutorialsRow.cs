@@ -8,7 +8,7 @@ namespace Google2u{
     public int _Scene;
     public int _Page;
     public string _Name;
-    private static System.Collections.Generic.Dictionary<string,int> mem;
+    private static System.Collections.Generic.Dictionary<string,int> columnIndexByName;
     public TutorialsRow (string __ID, string __TutorialID, string __Text, string __Scene, string __Page, string __Name)
     {
       int __TutorialID_int;
@@ -66,8 +66,8 @@ namespace Google2u{
     public string GetStringData(string colID){
       string retVal = string.Empty;
       if (colID != null){
-        if (mem == null ){
-              mem = new System.Collections.Generic.Dictionary<string, int>(5) {
+        if (columnIndexByName == null ){
+              columnIndexByName = new System.Collections.Generic.Dictionary<string, int>(5) {
                 { "TutorialID", 0 },
       { "Text", 1 },
       { "Scene", 2 },
@@ -77,7 +77,7 @@ namespace Google2u{
 }
 
 int index;
-if( mem.TryGetValue(colID, out index)){
+if( columnIndexByName.TryGetValue(colID, out index)){
         switch(index){
           case 0:
         retVal = _TutorialID.ToString();
