@@ -400,7 +400,7 @@ public class DefaultUI : MonoBehaviour
     }
     #endregion
 
-    #region MessagBox
+    #region MessageBox
     /// <summary>
     /// 少年付きのメッセージボックス
     /// </summary>
