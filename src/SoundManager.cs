@@ -311,9 +311,7 @@ public class SoundManager : SingletonMonoBehaviour<SoundManager>
 			else
 			{
 				// Asking for the track already playing cancels a fade toward another one.
-				Instance._nextBGMName = string.Empty;
-				Instance._isFadeOut = false;
-				Instance._bgmSource.volume = PlayerPrefs.GetFloat( KeyBGM, DefaultBGMVolume );
+				CancelFadeOutBGM();
 			}
 		}
 	}
@@ -324,9 +322,7 @@ public class SoundManager : SingletonMonoBehaviour<SoundManager>
 		{ 
 			Instance._bgmSource.Stop();
 			// A fade in progress ends here too, so Update starts no queued track.
-			Instance._nextBGMName = string.Empty;
-			Instance._isFadeOut = false;
-			Instance._bgmSource.volume = PlayerPrefs.GetFloat( KeyBGM, DefaultBGMVolume );
+			CancelFadeOutBGM();
 		}
 	}
 
@@ -351,6 +347,14 @@ public class SoundManager : SingletonMonoBehaviour<SoundManager>
 			Instance._bgmFadeSpeedRate = fadeSpeedRate;
 			Instance._isFadeOut = true;
 		}
+	}
+
+	// フェードアウトを止めて、待っているBGMを取り消し、音量を戻す
+	static void CancelFadeOutBGM()
+	{
+		Instance._nextBGMName = string.Empty;
+		Instance._isFadeOut = false;
+		Instance._bgmSource.volume = PlayerPrefs.GetFloat( KeyBGM, DefaultBGMVolume );
 	}
 
 	// 音量が下がっていく処理
